@@ -1,0 +1,65 @@
+using System;
+using System.Windows.Forms;
+
+namespace PCPOSECR_TOOL
+{
+    partial class Form1
+    {
+        private void RestoreFromTray(object s, EventArgs e2)
+        {
+            Show();
+            WindowState = FormWindowState.Normal;
+            ShowInTaskbar = true;
+        }
+
+        private void HideWhenMinimized(object s, EventArgs e2)
+        {
+            if (WindowState == FormWindowState.Minimized)
+            {
+                Hide();
+                ShowInTaskbar = false;
+            }
+        }
+
+
+        public enum TransmissionType
+        {
+            Text,
+            Hex
+        }
+
+        public enum MessageType
+        {
+            Incoming,
+            Outgoing,
+            Normal,
+            Warning,
+            Error,
+
+            Blue = 0,
+            Green = 1,
+            Black = 2,
+            Orange = 3,
+            Red = 4,
+        }
+
+    
+        public class ComboboxItem
+        {
+          public string Text { get; set; }
+          public string Value { get; set; }
+        }
+
+
+        #region Private Data
+        
+        public class SaleItem
+        {
+            public string Name { get; set; }
+            public string Amount { get; set; }
+            public string Quantity { get; set; } = "1";
+            public string Department { get; set; } = "01";
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,920 @@
+using System;
+using System.Windows.Forms;
+using System.Text;
+using System.Security.Cryptography;
+
+using BRIMEBEX;
+using PCPOSOKC;
+
+namespace PCPOSECR_TOOL
+{
+    public partial class Form1 : Form
+    {
+
+        /* -------------------------------------------------------------------------- */
+        /* Event Handling */
+        /* -------------------------------------------------------------------------- */
+
+        private void ButtonPrintReceipt_Click(object sender, EventArgs e)
+        {
+            string strBatchTranItem = "";
+
+            //BatchTran
+            int nItemNum = 0;
+            // An empty list reports error 302 and sends nothing to the device.
+            if (lstBatch.Items.Count < 1)
+            {
+                // Boş liste hatası
+                rtbDisplay.AppendText("E302" + " - " + PCPOSOKC.Utils.GetErrExplain(302) + "\n");
+                rtbDisplay.ScrollToCaret();
+                return;
+            }
+            // At most 100 list rows are serialized, and BatchItemCnt carries that same capped
+            // count. The add handlers already refuse a 101st row.
+            if (lstBatch.Items.Count > 100)
+                nItemNum = 100;
+            else
+                nItemNum = lstBatch.Items.Count;
+
+            for (int nCnt = 0; nCnt < nItemNum; nCnt++)
+            {
+                // Each record is a block of "Key:value" lines in a fixed key order, closed by
+                // "\r". An empty column still emits its key with no value.
+                strBatchTranItem += ("No:");
+                strBatchTranItem += (lstBatch.Items[nCnt].SubItems[0].Text);
+                strBatchTranItem += ("\n");
+                strBatchTranItem += ("ProType:");
+                strBatchTranItem += (lstBatch.Items[nCnt].SubItems[1].Text);
+                strBatchTranItem += ("\n");
+                strBatchTranItem += ("DepId:");
+                strBatchTranItem += (lstBatch.Items[nCnt].SubItems[2].Text);
+                strBatchTranItem += ("\n");
+                strBatchTranItem += ("PLUId:");
+                strBatchTranItem += (lstBatch.Items[nCnt].SubItems[3].Text);
+                strBatchTranItem += ("\n");
+                strBatchTranItem += ("NONTAXId:");
+                strBatchTranItem += (lstBatch.Items[nCnt].SubItems[4].Text);
+                strBatchTranItem += ("\n");
+                strBatchTranItem += ("CollId:");
+                strBatchTranItem += (lstBatch.Items[nCnt].SubItems[5].Text);
+                strBatchTranItem += ("\n");
+                strBatchTranItem += ("Quantity:");
+                strBatchTranItem += (lstBatch.Items[nCnt].SubItems[6].Text);
+                strBatchTranItem += ("\n");
+                strBatchTranItem += ("UnitPrice:");
+                strBatchTranItem += (lstBatch.Items[nCnt].SubItems[7].Text);
+                strBatchTranItem += ("\n");
+                strBatchTranItem += ("Barcode:");
+                strBatchTranItem += (lstBatch.Items[nCnt].SubItems[8].Text);
+                strBatchTranItem += ("\n");
+                strBatchTranItem += ("Rate:");
+                strBatchTranItem += (lstBatch.Items[nCnt].SubItems[9].Text);
+                strBatchTranItem += ("\n");
+                strBatchTranItem += ("ItemName:");
+                var utf8_globaldcs = new UTF8Encoding();
+                // The item name is sent as its UTF-8 bytes in hex, so non-ASCII characters reach
+                // the device byte for byte. For example, "Su" becomes "5375".
+                var item_nm_globaldcs = utf8_globaldcs.GetBytes(lstBatch.Items[nCnt].SubItems[10].Text);
+                strBatchTranItem += (PCPOSOKC.Utils.ByteArrayToHexString(item_nm_globaldcs, item_nm_globaldcs.Length));
+                strBatchTranItem += ("\n");
+                strBatchTranItem += ("Amount:");
+                strBatchTranItem += (lstBatch.Items[nCnt].SubItems[11].Text);
+                strBatchTranItem += ("\n");
+                strBatchTranItem += ("TranId:");
+                strBatchTranItem += (lstBatch.Items[nCnt].SubItems[12].Text);
+                strBatchTranItem += ("\n");
+                strBatchTranItem += ("FreeText:");
+                if (lstBatch.Items[nCnt].SubItems[13].Text.Length > 0)
+                {
+                    strBatchTranItem += (lstBatch.Items[nCnt].SubItems[13].Text);
+                }
+                strBatchTranItem += ("\n");
+                strBatchTranItem += ("\r");
+
+            }
+            if (nItemNum > 0)
+            {
+                // Two trailing "\n" follow the last record. They are added only when at least one
+                // record was written, which is always true here because an empty list returns
+                // earlier.
+                strBatchTranItem += ("\n");
+                strBatchTranItem += ("\n");
+            }
+
+            PrintReceiptReqParams u8ReqDataFmt = new PrintReceiptReqParams();
+            PrintReceiptRspParams u8RspDataFmt = new PrintReceiptRspParams();
+            u8ReqDataFmt.openDocumentReqPrms = new OpenDocumentReqParams();
+            u8ReqDataFmt.doBatchTranReqPrms = new DoBatchTranReqParams();
+            u8ReqDataFmt.doPaymentReqPrms = new DoPaymentReqParams();
+            u8ReqDataFmt.freeTextReqPrms = new FreeTextReqParams();
+
+
+            u8ReqDataFmt.doBatchTranReqPrms.BatchItemCnt = nItemNum;
+            u8ReqDataFmt.doBatchTranReqPrms.strBatchTranItems = strBatchTranItem;
+
+            u8ReqDataFmt.openDocumentReqPrms.Amount = txtRcptBegin_Amount.Text;
+
+            // The date is sent as yyMMdd and the time as 24-hour HHmmss. For example, 5 March 2024
+            // at 14:07:09 becomes "240305" and "140709".
+            u8ReqDataFmt.openDocumentReqPrms.TranDate = dtpReceiptBeginDate.Value.ToString("yyMMdd");
+            u8ReqDataFmt.openDocumentReqPrms.TranTime = dtpReceiptBeginTime.Value.ToString("HHmmss");
+            u8ReqDataFmt.openDocumentReqPrms.DocumentType = cmbRcptBegin_DocType.Text;
+
+            u8ReqDataFmt.openDocumentReqPrms.Vkn = txtVkn.Text;
+
+            u8ReqDataFmt.openDocumentReqPrms.BillSerialNo = txtBillSerialNo.Text;
+            ComboboxItem item;
+            // This cast needs a selected ComboboxItem. A SelectedIndex of -1 throws before
+            // anything is sent.
+            item = (ComboboxItem)cmbDispatchNote.Items[cmbDispatchNote.SelectedIndex];
+            u8ReqDataFmt.openDocumentReqPrms.DispatchNote_value = item.Value;
+            u8ReqDataFmt.openDocumentReqPrms.OrderNo = txtOrderNo.Text;
+            item = (ComboboxItem)cmbIsLaterOn.Items[cmbIsLaterOn.SelectedIndex];
+            u8ReqDataFmt.openDocumentReqPrms.IsLaterOn_value = item.Value;
+
+            u8ReqDataFmt.openDocumentReqPrms.OwnerName = txtOwnerName.Text;
+            u8ReqDataFmt.openDocumentReqPrms.MerchantNo = txtMerchantNo.Text;
+            item = (ComboboxItem)cmbIsTakeComm.Items[cmbIsTakeComm.SelectedIndex];
+            u8ReqDataFmt.openDocumentReqPrms.IsTakeComm_value = item.Value;
+
+            u8ReqDataFmt.openDocumentReqPrms.Plate = txtRcptBegin_Plate.Text;
+            u8ReqDataFmt.openDocumentReqPrms.Title = txtRcptBegin_Title.Text;
+            u8ReqDataFmt.openDocumentReqPrms.Commision = txtRcptBeginCommision.Text;
+
+            //DoPayment
+            u8ReqDataFmt.doPaymentReqPrms.PaymentType = cmbDoPaymentPaymentType.Text;
+            u8ReqDataFmt.doPaymentReqPrms.CurrencyIndex = cmbDoPaymentCurrencyIndex.Text;	//\"01\"-TL, \"02\"-Other
+            u8ReqDataFmt.doPaymentReqPrms.ExcRate = txtDoPymntExcRate.Text;
+            // The currency flag is reset to an empty string and then overwritten from the combo
+            // below.
+            u8ReqDataFmt.doPaymentReqPrms.CurrencyFlag_value = "";
+            u8ReqDataFmt.doPaymentReqPrms.Amount = txtDoPaymentAmount.Text;
+            item = (ComboboxItem)cmbDoPaymentCurrencyFlag.Items[cmbDoPaymentCurrencyFlag.SelectedIndex];
+            u8ReqDataFmt.doPaymentReqPrms.CurrencyFlag_value = item.Value;
+
+            //FreeText
+            u8ReqDataFmt.freeTextReqPrms.FreeText_Format = cmbCloseDocument_Format.Text;
+            u8ReqDataFmt.freeTextReqPrms.FreeText_Duzen = cmbCloseDocument_Duzen.Text;
+            u8ReqDataFmt.freeTextReqPrms.FreeText_Msg = txtCloseDocumentData.Text;
+
+            // A single call opens the document, sends the batch and the payment, and closes the
+            // document with the free text. The response merges the fields of each of those steps.
+            paygo.paygo_PrintReceipt_ToDevice(u8ReqDataFmt, ref u8RspDataFmt);
+
+
+            //OpenDocument
+            DisplayCommandName(rtbDisplay, paygo.TranPrms.rspMem.ResponsedTag);
+            DisplayRespCode(rtbDisplay, "InternalErrNum", u8RspDataFmt.InternalErrNum);
+            DisplayMember(rtbDisplay, "DocumentStatus", u8RspDataFmt.TranStatus);
+            DisplayMember(rtbDisplay, "TranDate", u8RspDataFmt.TranDate);
+            DisplayMember(rtbDisplay, "TranTime", u8RspDataFmt.TranTime);
+            DisplayMember(rtbDisplay, "ZNum", u8RspDataFmt.ZNum);
+            DisplayMember(rtbDisplay, "ReceiptNum", u8RspDataFmt.ReceiptNum);
+            DisplayMember(rtbDisplay, "ReceiptUniqueNumber", u8RspDataFmt.ReceiptUniqueNumber);
+            DisplayMember(rtbDisplay, "Amount", u8RspDataFmt.Amount);
+            DisplayMember(rtbDisplay, "AcquirerId", u8RspDataFmt.AcquirerId);
+
+            //DoPayment
+            DisplayMember(rtbDisplay, "RemainAmount", u8RspDataFmt.RemainAmount);
+            DisplayMember(rtbDisplay, "PaymentType", u8RspDataFmt.PaymentType);
+            DisplayMember(rtbDisplay, "PaymentName", u8RspDataFmt.PaymentName);
+            //DoTran --> DoBatchTran
+            DisplayMember(rtbDisplay, "SoldItems", u8RspDataFmt.SoldItems);
+
+            string T0 = paygo.ReturnStatus;
+            int j;
+            // A numeric ReturnStatus returns early. Since this is the last statement, both paths
+            // end the method the same way.
+            bool result = Int32.TryParse(T0, out j);
+            if (result == true)
+            {
+                return;
+            }
+
+        }
+
+        //Close Document
+        private void ButtonCloseDocument_Click(object sender, EventArgs e)
+        {
+            // This waits a fixed second before sending the close command.
+            Delay(1000);
+
+
+            //FreeText
+            FreeTextReqParams u8ReqDataFmt = new FreeTextReqParams();
+            u8ReqDataFmt.FreeText_Format = cmbCloseDocument_Format.Text;
+            u8ReqDataFmt.FreeText_Duzen = cmbCloseDocument_Duzen.Text;
+            u8ReqDataFmt.FreeText_Msg = txtCloseDocumentData.Text;
+
+            CloseDocumentRspParams u8RspDataFmt = new CloseDocumentRspParams();
+
+            paygo.paygo_CloseDocument_ToDevice(u8ReqDataFmt, ref u8RspDataFmt);
+
+            //CloseDocument
+            DisplayCommandName(rtbDisplay, paygo.TranPrms.rspMem.ResponsedTag);
+            DisplayRespCode(rtbDisplay, "InternalErrNum", u8RspDataFmt.InternalErrNum);
+            DisplayMember(rtbDisplay, "DocumentStatus", u8RspDataFmt.TranStatus);
+            DisplayMember(rtbDisplay, "RemainAmount", u8RspDataFmt.RemainAmount);
+        }
+
+        /* -------------------------------------------------------------------------- */
+
+        private void TxtCarPark_Amount_KeyPress(object sender, KeyPressEventArgs e) { if (!Char.IsDigit(e.KeyChar) && !Char.IsControl(e.KeyChar)) e.Handled = true; }
+
+        //DoTran
+        private void TxtUnitPrice_KeyPress(object sender, KeyPressEventArgs e) { if (!Char.IsDigit(e.KeyChar) && !Char.IsControl(e.KeyChar)) e.Handled = true; }
+
+
+        private void TxtDoTranPLUId_KeyPress(object sender, KeyPressEventArgs e) { if (!Char.IsDigit(e.KeyChar) && !Char.IsControl(e.KeyChar)) e.Handled = true; }
+
+        //DoPayment
+
+        private void TxtDoPymntExcRate_KeyPress(object sender, KeyPressEventArgs e) { if (!Char.IsDigit(e.KeyChar) && !Char.IsControl(e.KeyChar)) e.Handled = true; }
+
+        /// <summary>
+        /// Items cannot be added while the document status is 7 or 8.
+        /// </summary>
+        private void BtnAddBatch_Click(object sender, EventArgs e) { if (paygo.g_nDocumentStatus == 8) { return; } if (paygo.g_nDocumentStatus == 7) { return; }
+
+            BatchTranItem nm_cBatchTranItem = new BatchTranItem();
+
+            nm_cBatchTranItem.Quantity = null;
+            nm_cBatchTranItem.UnitPrice = null;
+            nm_cBatchTranItem.Barcode = null;
+            nm_cBatchTranItem.Rate = null;
+            nm_cBatchTranItem.ItemName = null;
+            nm_cBatchTranItem.Amount = null;
+            nm_cBatchTranItem.TranId = null;
+            nm_cBatchTranItem.FreeText = null;
+
+            // The first two characters of the combo text are used as the process type code. Combo
+            // text shorter than two characters throws an exception.
+            nm_cBatchTranItem.ProcessType = cmbDoTranTranType.Text.Substring(0, 2);
+
+            // "AA" is rejected and no row is added.
+            if (nm_cBatchTranItem.ProcessType == "AA")
+            {
+                return;
+            }
+            // Every type except A1 takes item fields. A1 takes only the free-text field.
+            if (nm_cBatchTranItem.ProcessType != "A1")
+            {
+
+
+                nm_cBatchTranItem.DepartId = cmbDoTranDepId.Text.Substring(0, 2);
+                // A department of "--" means none, so the field is left null and serializes as
+                // empty.
+                if (nm_cBatchTranItem.DepartId == "--") nm_cBatchTranItem.DepartId = null;
+
+                nm_cBatchTranItem.CollId = cmbCollection.Text.Substring(0, 2);
+
+
+                if (txtDoTranPLUId.Text.Length > 0)
+                {
+                    // Identifiers are left-padded with zeros to fixed widths. For example, PLU
+                    // "12" becomes "0012".
+                    nm_cBatchTranItem.PLUId = txtDoTranPLUId.Text.PadLeft(4, '0');
+                }
+
+                if (txtDoTranNonTaxId.Text.Length > 0)
+                {
+                    nm_cBatchTranItem.NONTAXId = txtDoTranNonTaxId.Text.PadLeft(4, '0');
+                }
+
+
+                if (txtDoTranQuantity.Text.Length > 0)
+                {
+                    // Quantity is left-padded to 8 digits. For example, "5" becomes "00000005".
+                    nm_cBatchTranItem.Quantity = txtDoTranQuantity.Text.PadLeft(8, '0');
+                }
+
+                if (txtUnitPrice.Text.Length > 0)
+                {
+                    // Unit price is left-padded to 12 digits. For example, "150" becomes
+                    // "000000000150".
+                    nm_cBatchTranItem.UnitPrice = txtUnitPrice.Text.PadLeft(12, '0');
+                }
+
+
+                if (txtDoTranBarcode.Text.Length > 0)
+                {
+                    // A barcode must be exactly 13 characters, otherwise the item is silently not
+                    // added. Because of this, the padding on the next line never changes the
+                    // value.
+                    if (txtDoTranBarcode.Text.Length != 13) return;
+                    nm_cBatchTranItem.Barcode = txtDoTranBarcode.Text.PadLeft(13, '0');
+                }
+
+
+
+                // Type A4 requires an amount. Without one, the item is not added.
+                if (nm_cBatchTranItem.ProcessType == "A4")
+                {
+                    if (txtDoTranAmount.Text.Length == 0)
+                        return;
+                }
+                // Types A5 and A6 require a rate. Without one, the item is not added.
+                if (nm_cBatchTranItem.ProcessType == "A5" || nm_cBatchTranItem.ProcessType == "A6")
+                {
+                    if (txtDoTranRate.Text.Length == 0)
+                        return;
+                }
+
+                if (txtDoTranRate.Text.Length > 0)
+                {
+                    // Rate is left-padded to 4 digits. For example, "18" becomes "0018".
+                    nm_cBatchTranItem.Rate = txtDoTranRate.Text.PadLeft(4, '0');
+                }
+
+                if (txtDoTranItemName.Text.Length > 0)
+                {
+                    nm_cBatchTranItem.ItemName = txtDoTranItemName.Text;
+                }
+                if (txtDoTranAmount.Text.Length > 0)
+                {
+                    // Amount is left-padded to 12 digits, the same as unit price.
+                    nm_cBatchTranItem.Amount = txtDoTranAmount.Text.PadLeft(12, '0');
+                }
+
+
+                // The transaction id is left-padded to 2 digits. For example, "7" becomes "07".
+                if (txtDoTranTranId.Text.Length > 0) nm_cBatchTranItem.TranId = txtDoTranTranId.Text.PadLeft(2, '0');
+            }
+            else // A1 Free Text
+            {
+                // The free-text field is the two-character format code, then the two-character
+                // layout code, then the message length as two lowercase hex digits, then the UTF-8
+                // bytes in hex. For example, a 3-character message gives a length of "03".
+                nm_cBatchTranItem.FreeText = cmbDoTrn_Format.Text.Substring(0, 2) + cmbDoTrn_Duzen.Text.Substring(0, 2) + String.Format("{0:x2}", txtDoTrnRcptEndMsg.Text.Length);
+                if (txtDoTrnRcptEndMsg.Text.Length > 0)
+                {
+                    var utf8_gbatch = new UTF8Encoding();
+                    var item_text_gbatch = utf8_gbatch.GetBytes(txtDoTrnRcptEndMsg.Text);
+                    nm_cBatchTranItem.FreeText += (PCPOSOKC.Utils.ByteArrayToHexString(item_text_gbatch, item_text_gbatch.Length));
+                }
+            }
+            // The list holds at most 100 rows. This check runs after the item is fully built, so
+            // an overflowing entry is dropped without any message.
+            if (lstBatch.Items.Count + 1 > 100)
+            {
+                return;
+            }
+
+            // Column order here defines the SubItems indexes 0 to 13 that the batch builders read
+            // back. Reordering these columns breaks both serializers. Null fields show as empty
+            // sub-items.
+            String[] li = new String[14] { (lstBatch.Items.Count + 1).ToString(), nm_cBatchTranItem.ProcessType, nm_cBatchTranItem.DepartId, nm_cBatchTranItem.PLUId, nm_cBatchTranItem.NONTAXId, nm_cBatchTranItem.CollId, nm_cBatchTranItem.Quantity, nm_cBatchTranItem.UnitPrice, nm_cBatchTranItem.Barcode, nm_cBatchTranItem.Rate, nm_cBatchTranItem.ItemName, nm_cBatchTranItem.Amount, nm_cBatchTranItem.TranId, nm_cBatchTranItem.FreeText };
+
+            lstBatch.Items.Add(new ListViewItem(li));
+
+        }
+        private void BtnDoBatchTran_Click(object sender, EventArgs e)
+        {
+            string strBatchTranItem = "";
+            
+
+           
+
+            int nItemNum = 0;
+
+            // An empty list reports error 302 and sends nothing to the device.
+            if (lstBatch.Items.Count < 1)
+            {
+                // Boş liste hatası
+                rtbDisplay.AppendText("E302" + " - " + PCPOSOKC.Utils.GetErrExplain(302) + "\n");
+                rtbDisplay.ScrollToCaret();
+                return;
+            }
+
+            // The cap at 100 matches the limit enforced when rows are added.
+            if (lstBatch.Items.Count > 100)
+                nItemNum = 100;
+            else
+                nItemNum = lstBatch.Items.Count;
+
+            for (int nCnt = 0; nCnt < nItemNum; nCnt++)
+            {
+                // This uses the same record layout as the receipt path: fixed key order, one "\n"
+                // per field, and "\r" ending each record.
+                strBatchTranItem += ("No:");
+                strBatchTranItem += (lstBatch.Items[nCnt].SubItems[0].Text);
+                strBatchTranItem += ("\n");
+                strBatchTranItem += ("ProType:");
+                strBatchTranItem += (lstBatch.Items[nCnt].SubItems[1].Text);
+                strBatchTranItem += ("\n");
+                strBatchTranItem += ("DepId:");
+                strBatchTranItem += (lstBatch.Items[nCnt].SubItems[2].Text);
+                strBatchTranItem += ("\n");
+                strBatchTranItem += ("PLUId:");
+                strBatchTranItem += (lstBatch.Items[nCnt].SubItems[3].Text);
+                strBatchTranItem += ("\n");
+                strBatchTranItem += ("NONTAXId:");
+                strBatchTranItem += (lstBatch.Items[nCnt].SubItems[4].Text);
+                strBatchTranItem += ("\n");
+                strBatchTranItem += ("CollId:");
+                strBatchTranItem += (lstBatch.Items[nCnt].SubItems[5].Text);
+                strBatchTranItem += ("\n");
+                strBatchTranItem += ("Quantity:");
+                strBatchTranItem += (lstBatch.Items[nCnt].SubItems[6].Text);
+                strBatchTranItem += ("\n");
+                strBatchTranItem += ("UnitPrice:");
+                strBatchTranItem += (lstBatch.Items[nCnt].SubItems[7].Text);
+                strBatchTranItem += ("\n");
+                strBatchTranItem += ("Barcode:");
+                strBatchTranItem += (lstBatch.Items[nCnt].SubItems[8].Text);
+                strBatchTranItem += ("\n");
+                strBatchTranItem += ("Rate:");
+                strBatchTranItem += (lstBatch.Items[nCnt].SubItems[9].Text);
+                strBatchTranItem += ("\n");
+                strBatchTranItem += ("ItemName:");
+                var utf8_gbatch = new UTF8Encoding();
+                // The item name goes out as UTF-8 hex, the same as in the receipt path, so both
+                // commands carry identical item records.
+                var item_nm_gbatch = utf8_gbatch.GetBytes(lstBatch.Items[nCnt].SubItems[10].Text);
+                strBatchTranItem += (PCPOSOKC.Utils.ByteArrayToHexString(item_nm_gbatch, item_nm_gbatch.Length));
+                strBatchTranItem += ("\n");
+                strBatchTranItem += ("Amount:");
+                strBatchTranItem += (lstBatch.Items[nCnt].SubItems[11].Text);
+                strBatchTranItem += ("\n");
+                strBatchTranItem += ("TranId:");
+                strBatchTranItem += (lstBatch.Items[nCnt].SubItems[12].Text);
+                strBatchTranItem += ("\n");
+                strBatchTranItem += ("FreeText:");
+                if (lstBatch.Items[nCnt].SubItems[13].Text.Length > 0)
+                {
+                    strBatchTranItem += (lstBatch.Items[nCnt].SubItems[13].Text);
+                }
+                strBatchTranItem += ("\n");
+                strBatchTranItem += ("\r");
+
+            }
+
+            // The list is never empty here, so the two closing newlines are always appended after
+            // the last record.
+            if (nItemNum > 0)
+            {
+                strBatchTranItem += ("\n");
+                strBatchTranItem += ("\n");
+            }
+
+            DoBatchTranReqParams u8ReqDataFmt = new DoBatchTranReqParams();
+            BatchTranRspParams u8RspDataFmt = new BatchTranRspParams();
+            u8ReqDataFmt.BatchItemCnt = nItemNum;
+            u8ReqDataFmt.strBatchTranItems = strBatchTranItem;
+            paygo.paygo_DoBatchTran_ToDevice(u8ReqDataFmt, ref u8RspDataFmt);
+            DisplayCommandName(rtbDisplay, paygo.TranPrms.rspMem.ResponsedTag);
+            DisplayRespCode(rtbDisplay, "InternalErrNum", u8RspDataFmt.InternalErrNum);
+            DisplayMember(rtbDisplay, "DocumentStatus", u8RspDataFmt.TranStatus);
+            DisplayMember(rtbDisplay, "ZNum", u8RspDataFmt.ZNum);
+            DisplayMember(rtbDisplay, "ReceiptNum", u8RspDataFmt.ReceiptNum);
+            DisplayMember(rtbDisplay, "SoldItems", u8RspDataFmt.SoldItems);
+
+        }
+
+
+
+        private void BtnClearBatch_Click(object sender, EventArgs e)
+        {
+
+            lstBatch.Items.Clear();
+        }
+
+        /* -------------------------------------------------------------------------- */
+        //GetMealAppList
+        private void ButtonGetMealAppList_Click(object sender, EventArgs e)
+        {
+
+
+            GetMealAppListRspParams u8RspDataFmt = new GetMealAppListRspParams();
+
+            paygo.paygo_GetMealAppList_ToDevice(ref u8RspDataFmt);
+
+            //GetMealAppList
+            DisplayCommandName(rtbDisplay, paygo.TranPrms.rspMem.ResponsedTag);
+            DisplayRespCode(rtbDisplay, "InternalErrNum", u8RspDataFmt.InternalErrNum);
+            DisplayMember(rtbDisplay, "DocumentStatus", u8RspDataFmt.TranStatus);
+            DisplayMember(rtbDisplay, "MealAppList", u8RspDataFmt.MealAppList);
+
+            // The payment-type combo is rebuilt only when the device reports error number 0.
+            if ((u8RspDataFmt.InternalErrNum != null) && (u8RspDataFmt.InternalErrNum != ""))
+            {
+                // A non-numeric error number throws an exception here.
+                if (Convert.ToInt32(u8RspDataFmt.InternalErrNum) == 0)
+                {
+                    if ((u8RspDataFmt.MealAppList != null)
+                        && (u8RspDataFmt.MealAppList != ""))
+                        rtbDisplay.AppendText(u8RspDataFmt.MealAppList);
+                    string strT = u8RspDataFmt.MealAppList;
+                    // The list is split on "\n". Entry 0 is skipped, and the remaining non-empty
+                    // entries are numbered from 08 upward, after the seven fixed types.
+                    string[] Separators = System.Text.RegularExpressions.Regex.Split(strT, "\n", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+                    cmbDoPaymentPaymentType.Items.Clear();
+                    cmbDoPaymentPaymentType.Items.Add("01 - Cash");
+                    cmbDoPaymentPaymentType.Items.Add("02 - Credit card");
+                    cmbDoPaymentPaymentType.Items.Add("03 - Gift");
+                    cmbDoPaymentPaymentType.Items.Add("04 - Transfer");
+                    cmbDoPaymentPaymentType.Items.Add("05 - Social");
+                    cmbDoPaymentPaymentType.Items.Add("06 - Cheque");
+                    cmbDoPaymentPaymentType.Items.Add("07 - Open Account");
+
+                    if (Separators.Length > 1)
+                    {
+                        for (int i = 1; i < Separators.Length; i++)
+                        {
+                            if (Separators[i].Length > 0)
+                            {
+                                // The code is i + 7, formatted to two digits. For example, the
+                                // first listed app (i = 1) becomes "08 - ...".
+                                String strT0 = String.Format("{0:d2} - ", i + 7);
+                                cmbDoPaymentPaymentType.Items.Add(strT0 + Separators[i].ToString());
+                            }
+                        }
+                    }
+                    // The selection is reset to Cash after every rebuild.
+                    cmbDoPaymentPaymentType.SelectedIndex = 0;
+                }
+            }
+
+        }
+        //Drawer
+        private void TxtDrawerAmount_KeyPress(object sender, KeyPressEventArgs e) { if (!Char.IsDigit(e.KeyChar) && !Char.IsControl(e.KeyChar)) e.Handled = true; }
+
+        private void BtnDrawerSave_Click(object sender, EventArgs e)
+        {
+
+
+            DrawerReqParams u8ReqDataFmt = new DrawerReqParams();
+            DrawerRspParams u8RspDataFmt = new DrawerRspParams();
+
+            u8ReqDataFmt.freeTextReqPrms = new FreeTextReqParams();
+
+            u8ReqDataFmt.Amount = txtDrawerAmount.Text;
+
+            // "01" records a deposit into the drawer. The take handler sends "02" with otherwise
+            // identical fields.
+            u8ReqDataFmt.DrawerStatus = "01";
+
+            u8ReqDataFmt.freeTextReqPrms.FreeText_Format = cmbDrawer_Format.Text;
+            u8ReqDataFmt.freeTextReqPrms.FreeText_Duzen = cmbDrawer_Duzen.Text;
+            u8ReqDataFmt.freeTextReqPrms.FreeText_Msg = txtDrawerData.Text;
+
+            paygo.paygo_Drawer_ToDevice(u8ReqDataFmt, ref u8RspDataFmt);
+
+            DisplayCommandName(rtbDisplay, paygo.TranPrms.rspMem.ResponsedTag);
+
+
+            DisplayRespCode(rtbDisplay, "InternalErrNum", u8RspDataFmt.InternalErrNum);
+            DisplayMember(rtbDisplay, "DocumentStatus", u8RspDataFmt.TranStatus);
+            DisplayMember(rtbDisplay, "DrawerTotalAmount", u8RspDataFmt.DrawerTotalAmount);
+
+
+        }
+        private void BtnDrawerTake_Click(object sender, EventArgs e)
+        {
+
+
+            DrawerReqParams u8ReqDataFmt = new DrawerReqParams();
+            DrawerRspParams u8RspDataFmt = new DrawerRspParams();
+
+            u8ReqDataFmt.freeTextReqPrms = new FreeTextReqParams();
+            u8ReqDataFmt.Amount = txtDrawerAmount.Text;
+
+            // "02" records a withdrawal from the drawer. The save handler uses "01".
+            u8ReqDataFmt.DrawerStatus = "02";
+
+            u8ReqDataFmt.freeTextReqPrms.FreeText_Format = cmbDrawer_Format.Text;
+            u8ReqDataFmt.freeTextReqPrms.FreeText_Duzen = cmbDrawer_Duzen.Text;
+            u8ReqDataFmt.freeTextReqPrms.FreeText_Msg = txtDrawerData.Text;
+
+            paygo.paygo_Drawer_ToDevice(u8ReqDataFmt, ref u8RspDataFmt);
+
+            DisplayCommandName(rtbDisplay, paygo.TranPrms.rspMem.ResponsedTag);
+
+
+            DisplayRespCode(rtbDisplay, "InternalErrNum", u8RspDataFmt.InternalErrNum);
+            DisplayMember(rtbDisplay, "DocumentStatus", u8RspDataFmt.TranStatus);
+            DisplayMember(rtbDisplay, "DrawerTotalAmount", u8RspDataFmt.DrawerTotalAmount);
+
+
+        }
+
+
+        private void CmbIsLaterOn_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            // Field toggling applies only to document types 01 to 03. For other types, the
+            // selection changes nothing.
+            String strT = cmbRcptBegin_DocType.Text.Substring(0, 2);
+
+            if (strT == "01" || strT == "02" || strT == "03")
+            {
+                switch (cmbIsLaterOn.Text)
+                {
+                    case "Yes":
+                        // Choosing "Yes" clears all document header fields and locks the order and
+                        // bill fields.
+                        txtOrderNo.Text = "";
+                        txtBillSerialNo.Text = "";
+                        txtBillSerialNo.Enabled = false;
+                        txtOrderNo.Enabled = false;
+                        txtRcptBegin_Amount.Text = "";
+                        txtRcptBegin_Plate.Text = "";
+                        txtRcptBegin_Title.Text = "";
+                        txtRcptBeginCommision.Text = "";
+                        txtOwnerName.Text = "";
+                        txtMerchantNo.Text = "";
+                        break;
+                    case "No":
+                        txtBillSerialNo.Enabled = true;
+                        txtOrderNo.Enabled = true;
+                        break;
+                    default:   //value is some bad value
+                        txtBillSerialNo.Enabled = true;
+                        txtOrderNo.Enabled = true;
+                        break;
+                }// switch-case ends here
+
+            }// if ends here
+
+        }
+
+        private void CmbIsTakeComm_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            // The commission toggle applies only to document type 06.
+            String strT = cmbRcptBegin_DocType.Text.Substring(0, 2);
+            if (strT == "06")
+            {
+                switch (cmbIsTakeComm.Text)
+                {
+                    case "Yes":
+                        txtRcptBeginCommision.Enabled = true;
+                        txtRcptBegin_Amount.Enabled = true;
+                        break;
+                    case "No":
+                        // Choosing "No" disables and clears the commission, and also clears the
+                        // amount.
+                        txtRcptBeginCommision.Enabled = false;
+                        txtRcptBeginCommision.Text = "";
+                        txtRcptBegin_Amount.Enabled = true;
+                        txtRcptBegin_Amount.Text = "";
+                        break;
+                    default:   //value is some bad value
+                        txtRcptBeginCommision.Enabled = true;
+                        txtRcptBegin_Amount.Enabled = true;
+                        break;
+                }// switch-case ends here
+
+            }// if ends here
+
+        }
+        private void BtnFreePrintAddBatch_Click(object sender, EventArgs e)
+        {
+            BatchTranItem nm_cBatchTranItem = new BatchTranItem();
+
+            nm_cBatchTranItem.Quantity = null;
+            nm_cBatchTranItem.UnitPrice = null;
+            nm_cBatchTranItem.Barcode = null;
+            nm_cBatchTranItem.Rate = null;
+            nm_cBatchTranItem.ItemName = null;
+            nm_cBatchTranItem.Amount = null;
+            nm_cBatchTranItem.TranId = null;
+            nm_cBatchTranItem.FreeText = null;
+
+            nm_cBatchTranItem.ProcessType = "A1";
+
+
+            // This builds the same free-text layout as a batch free-text line: format code, layout
+            // code, two-digit hex length, then the message bytes in hex.
+            nm_cBatchTranItem.FreeText = cmbFreePrint_Format.Text.Substring(0, 2) + cmbFreePrint_Duzen.Text.Substring(0, 2) + String.Format("{0:x2}", txtFreePrintMsg.Text.Length);
+            if (txtFreePrintMsg.Text.Length > 0)
+            {
+                var utf8_gbatch = new UTF8Encoding();
+                var item_text_gbatch = utf8_gbatch.GetBytes(txtFreePrintMsg.Text);
+                nm_cBatchTranItem.FreeText += (PCPOSOKC.Utils.ByteArrayToHexString(item_text_gbatch, item_text_gbatch.Length));
+            }
+            // The free-text list also holds at most 100 rows. Extra entries are dropped silently.
+            if (lstFreeTextBatch.Items.Count + 1 > 100)
+            {
+                return;
+            }
+
+            // Only three columns exist here: number, process type and free text. The builder reads
+            // SubItems[2] as the free text.
+            String[] li = new String[3] { (lstFreeTextBatch.Items.Count + 1).ToString(), nm_cBatchTranItem.ProcessType, nm_cBatchTranItem.FreeText };
+            lstFreeTextBatch.Items.Add(new ListViewItem(li));
+
+        }
+
+
+
+        private void BtnFreePrintDoBatchTran_Click(object sender, EventArgs e)
+        {
+            string strBatchTranItem = "";
+            BatchTranItem[] u8batchTranItems = new BatchTranItem[100];
+
+            // An empty list returns without a message and sends nothing.
+            if (lstFreeTextBatch.Items.Count < 1)
+            {
+                return;
+            }
+            int nItemNum = 0;
+            if (lstFreeTextBatch.Items.Count > 100)
+                nItemNum = 100;
+            else
+                nItemNum = lstFreeTextBatch.Items.Count;
+
+            for (int nCnt = 0; nCnt < nItemNum; nCnt++)
+            {
+                strBatchTranItem += ("No:");
+                strBatchTranItem += (lstFreeTextBatch.Items[nCnt].SubItems[0].Text);
+                strBatchTranItem += ("\n");
+                strBatchTranItem += ("ProType:");
+                strBatchTranItem += (lstFreeTextBatch.Items[nCnt].SubItems[1].Text);
+                strBatchTranItem += ("\n");
+                strBatchTranItem += ("DepId:");
+                strBatchTranItem += (u8batchTranItems[nCnt].DepartId ?? "");
+                strBatchTranItem += ("\n");
+                strBatchTranItem += ("PLUId:");
+                strBatchTranItem += (u8batchTranItems[nCnt].PLUId ?? "");
+                strBatchTranItem += ("\n");
+                strBatchTranItem += ("NONTAXId:");
+                strBatchTranItem += (u8batchTranItems[nCnt].NONTAXId ?? "");
+                strBatchTranItem += ("\n");
+                strBatchTranItem += ("CollId:");
+                strBatchTranItem += (u8batchTranItems[nCnt].CollId ?? "");
+                strBatchTranItem += ("\n");
+                strBatchTranItem += ("Quantity:");
+                strBatchTranItem += (u8batchTranItems[nCnt].Quantity ?? "");
+                strBatchTranItem += ("\n");
+                strBatchTranItem += ("UnitPrice:");
+                strBatchTranItem += (u8batchTranItems[nCnt].UnitPrice ?? "");
+                strBatchTranItem += ("\n");
+                strBatchTranItem += ("Barcode:");
+                strBatchTranItem += (u8batchTranItems[nCnt].Barcode ?? "");
+                strBatchTranItem += ("\n");
+                strBatchTranItem += ("Rate:");
+                strBatchTranItem += (u8batchTranItems[nCnt].Rate ?? "");
+                strBatchTranItem += ("\n");
+                strBatchTranItem += ("ItemName:");
+                strBatchTranItem += (u8batchTranItems[nCnt].ItemName ?? "");
+                strBatchTranItem += ("\n");
+                strBatchTranItem += ("Amount:");
+                strBatchTranItem += (u8batchTranItems[nCnt].Amount ?? "");
+                strBatchTranItem += ("\n");
+                strBatchTranItem += ("TranId:");
+                strBatchTranItem += (u8batchTranItems[nCnt].CollId ?? "");
+                strBatchTranItem += ("\n");
+                strBatchTranItem += ("FreeText:");
+                if (lstFreeTextBatch.Items[nCnt].SubItems[2].Text.Length > 0)
+                {
+                    strBatchTranItem += (lstFreeTextBatch.Items[nCnt].SubItems[2].Text);
+                }
+                strBatchTranItem += ("\n");
+                strBatchTranItem += ("\r");
+
+            }
+            // The closing newlines are added the same way as in the other batch builders.
+            if (nItemNum > 0)
+            {
+                strBatchTranItem += ("\n");
+                strBatchTranItem += ("\n");
+            }
+            DoBatchTranReqParams u8ReqDataFmt = new DoBatchTranReqParams();
+            BatchTranRspParams u8RspDataFmt = new BatchTranRspParams();
+
+            u8ReqDataFmt.BatchItemCnt = nItemNum;
+            u8ReqDataFmt.strBatchTranItems = strBatchTranItem;
+            paygo.paygo_FreePrintDoBatchTran_ToDevice(u8ReqDataFmt, ref u8RspDataFmt);
+
+
+
+            DisplayCommandName(rtbDisplay, paygo.TranPrms.rspMem.ResponsedTag);
+            DisplayRespCode(rtbDisplay, "InternalErrNum", u8RspDataFmt.InternalErrNum);
+            DisplayMember(rtbDisplay, "DocumentStatus", u8RspDataFmt.TranStatus);
+            DisplayMember(rtbDisplay, "ZNum", u8RspDataFmt.ZNum);
+            DisplayMember(rtbDisplay, "ReceiptNum", u8RspDataFmt.ReceiptNum);
+            DisplayMember(rtbDisplay, "SoldItems", u8RspDataFmt.SoldItems);
+
+        }
+
+
+
+        private void BtnFreePrintClearBatch_Click(object sender, EventArgs e)
+        {
+            lstFreeTextBatch.Items.Clear();
+        }
+       
+
+        private void CmbNonTaxItemTckn_SelectedIndexChanged(object sender, EventArgs e)
+        {
+
+        }
+            private void TxtNonTaxItem_Amount_KeyPress(object sender, KeyPressEventArgs e) { if (!Char.IsDigit(e.KeyChar) && !Char.IsControl(e.KeyChar)) e.Handled = true; }
+        /// <summary>
+        /// Unlike the other numeric boxes, this one also accepts punctuation, so separators can be
+        /// typed into the id.
+        /// </summary>
+        private void XtNonTaxId_KeyPress(object sender, KeyPressEventArgs e) { if (!Char.IsDigit(e.KeyChar) && !Char.IsControl(e.KeyChar) && !Char.IsPunctuation(e.KeyChar)) e.Handled = true; }
+
+        private void ButtonNonTaxItem_Click(object sender, EventArgs e)
+        {
+            NonTaxItemReqParams u8ReqDataFmt = new NonTaxItemReqParams();
+            CommonRspParams u8RspDataFmt = new CommonRspParams();
+
+            u8ReqDataFmt.Amount = txtNonTaxItem_Amount.Text;
+            u8ReqDataFmt.NonTaxId = TxtNonTaxId.Text;
+            u8ReqDataFmt.ItemName = TxtNonTaxItemName.Text;
+
+
+            ComboboxItem item;
+            // This throws if nothing is selected in the combo.
+            item = (ComboboxItem)cmbNonTaxItemTckn.Items[cmbNonTaxItemTckn.SelectedIndex];
+            u8ReqDataFmt.Tckn_value = item.Value;
+
+
+
+            paygo.paygo_NonTaxItem_ToDevice(u8ReqDataFmt, ref u8RspDataFmt);
+
+            DisplayCommandName(rtbDisplay, paygo.TranPrms.rspMem.ResponsedTag);
+
+            DisplayRespCode(rtbDisplay, "InternalErrNum", u8RspDataFmt.InternalErrNum);
+            DisplayMember(rtbDisplay, "DocumentStatus", u8RspDataFmt.TranStatus);
+        }
+
+        //Set Exchange
+        private void BtnSetExchange_Click(object sender, EventArgs e)
+        {
+
+
+            SetExchangeReqParams u8ReqDataFmt = new SetExchangeReqParams();
+            CommonRspParams u8RspDataFmt = new CommonRspParams();
+
+            u8ReqDataFmt.CurrencyName = txtSetExchangeCurrencyName.Text;
+            u8ReqDataFmt.ExcRate = txtSetExchangeExcRate.Text;
+            u8ReqDataFmt.CurrencyIndex = cmbSetExchangeCurrencyIndex.Text;
+
+            paygo.paygo_SetExchange_ToDevice(u8ReqDataFmt, ref u8RspDataFmt);
+
+            DisplayCommandName(rtbDisplay, paygo.TranPrms.rspMem.ResponsedTag);
+
+            DisplayRespCode(rtbDisplay, "InternalErrNum", u8RspDataFmt.InternalErrNum);
+            DisplayMember(rtbDisplay, "DocumentStatus", u8RspDataFmt.TranStatus);
+        }
+        private void TxtSetExchangeExcRate_KeyPress(object sender, KeyPressEventArgs e) { if (!Char.IsDigit(e.KeyChar) && !Char.IsControl(e.KeyChar)) e.Handled = true; }
+
+        /* -------------------------------------------------------------------------- */
+        /* ~Event~ Handling */
+        /* -------------------------------------------------------------------------- */
+
+        /* -------------------------------------------------------------------------- */
+        /* Display Functions */
+        /* -------------------------------------------------------------------------- */
+        public void DisplayMember(RichTextBox rtb, string strExplain, string strMember)
+        {
+            // In async mode nothing is written to the display.
+            if (paygo.g_bAsync == true)
+                return;
+            // Null or empty members are skipped, so absent response fields print nothing.
+            if ((strMember != null) && (strMember != ""))
+            {
+                // The label is left-aligned in 20 characters and uppercased. For example, "ZNum"
+                // becomes "ZNUM" followed by 16 spaces and then ": value".
+                rtb.AppendText(string.Format("{0,-20}", strExplain).ToUpper() + ": " + strMember + "\n");
+                rtb.ScrollToCaret();
+            }
+        }
+
+
+        public void DisplayRespCode(RichTextBox rtb, string strExplain, string strMember)
+        {
+            if (paygo.g_bAsync == true)
+                return;
+            if ((strMember != null) && (strMember != ""))
+            {
+                // The displayed code is paygo.ReturnStatus, not strMember. strMember is used only
+                // to look up the explanation.
+                DisplayMember(rtb, strExplain, paygo.ReturnStatus);
+                // This throws if strMember is not numeric.
+                DisplayMember(rtb, strExplain + " Expl.", PCPOSOKC.Utils.GetErrExplain(Convert.ToInt32(strMember)));
+                rtb.AppendText("-------------------------------------- \n");
+
+            }
+            else
+            {
+                // With no error number and a response tag of 11 or higher, the result is shown as
+                // a timeout.
+                if ((int)paygo.TranPrms.rspMem.ResponsedTag >= 11)
+                {
+                    rtb.AppendText("-------------------------------------- \n");
+                    DisplayMember(rtb, "ErrRespCode Expl.", "The operation timed out" + "\n");
+                }
+            }
+
+        }
+
+        /* -------------------------------------------------------------------------- */
+        /* ~Display~ Functions */
+        /* -------------------------------------------------------------------------- */
+
+
+    }
+}
