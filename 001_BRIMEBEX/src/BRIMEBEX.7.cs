@@ -728,7 +728,82 @@ namespace BRIMEBEX
             return 0;
         }
 
-        
+        private int Display_SetExchange_Members(TranParams TranPrms)
+        {
+            DisplayMember(TranPrms.rtbTranResult, "DocumentStatus", TranPrms.rspMem.TranStatus);
 
+            return 0;
+        }
+
+        private int Display_EcrConfig_Members(TranParams TranPrms)
+        {
+            DisplayMember(TranPrms.rtbTranResult, "DocumentStatus", TranPrms.rspMem.TranStatus);
+
+            return 0;
+        }
+
+        private int Display_SetPaperStatus_Members(TranParams TranPrms)
+        {
+            DisplayMember(TranPrms.rtbTranResult, "DocumentStatus", TranPrms.rspMem.TranStatus);
+
+            return 0;
+        }
+
+        private int Display_OpenDrawer_Members(TranParams TranPrms)
+        {
+            DisplayMember(TranPrms.rtbTranResult, "DocumentStatus", TranPrms.rspMem.TranStatus);
+
+            return 0;
+        }
+
+        private int Display_GetDrawerStat_Members(TranParams TranPrms)
+        {
+            DisplayMember(TranPrms.rtbTranResult, "DocumentStatus", TranPrms.rspMem.TranStatus);
+
+            return 0;
+        }
+
+        private int Display_GetUniqueId_Members(TranParams TranPrms)
+        {
+            DisplayMember(TranPrms.rtbTranResult, "DocumentStatus", TranPrms.rspMem.TranStatus);
+
+            return 0;
+        }
+
+        private int Display_AccountEnd_Members(TranParams TranPrms)
+        {
+            DisplayMember(TranPrms.rtbTranResult, "DocumentStatus", TranPrms.rspMem.TranStatus);
+
+            return 0;
+        }
+
+        private int Display_AccountInfo_Members(TranParams TranPrms)
+        {
+            DisplayMember(TranPrms.rtbTranResult, "DocumentStatus", TranPrms.rspMem.TranStatus);
+
+            return 0;
+        }
+
+        private int Display_CardInfo_Members(TranParams TranPrms)
+        {
+            DisplayMember(TranPrms.rtbTranResult, "DocumentStatus", TranPrms.rspMem.TranStatus);
+
+            return 0;
+        }
+
+        private int Display_Drawer_Members(TranParams TranPrms)
+        {
+            DisplayMember(TranPrms.rtbTranResult, "DocumentStatus", TranPrms.rspMem.TranStatus);
+            DisplayMember(TranPrms.rtbTranResult, "DrawerTotalAmount", TranPrms.rspMem.DrawerTotalAmount);
+
+            return 0;
+        }
+
+        private int Display_NonTaxItem_Members(TranParams TranPrms)
+        {
+            DisplayMember(TranPrms.rtbTranResult, "DocumentStatus", TranPrms.rspMem.TranStatus);
+
+            return 0;
+        }
     }
 }

@@ -1,0 +1,95 @@
+using System;
+using Xunit;
+using static BRIMEBEX.BRIMEBEX;
+
+namespace EcrTests
+{
+    /// <summary>
+    /// The library as the program uses it (sync mode) against the device stand-in.
+    /// </summary>
+    public class LibraryTests : IDisposable
+    {
+        private readonly Device device = new Device();
+        private readonly BRIMEBEX.BRIMEBEX paygo = new BRIMEBEX.BRIMEBEX(false);
+
+        private int Connect()
+        {
+            var echo = new EchoRspParams();
+            int ret = paygo.quadanex_OpenTcpIpAndGMP3Echo_ToDevice("", "127.0.0.1", device.Port, ref echo);
+            Assert.Equal("ECRSN0000001", echo.groupDF02.TermSerial);
+            return ret;
+        }
+
+        public void Dispose()
+        {
+            paygo.quadanex_CloseComm();
+            device.Dispose();
+        }
+
+        [Fact]
+        public void ConnectsOverTcpWithEchoAndPings()
+        {
+            paygo.quadanex_SetDeviceInfo("VENDOR", "MODEL", "001009");
+            Assert.Equal(0, Connect());
+            Assert.Equal("1100", paygo.ReturnStatus);
+            Assert.Equal(1, paygo.g_nDocumentStatus);
+            Assert.Contains("groupDF41.ExtDevVendorName=VENDOR", device.Last("GMP3Echo"));
+
+            var ping = new PingRspParams();
+            Assert.Equal(0, paygo.quadanex_Ping_ToDevice(ref ping));
+            Assert.Equal("1200", paygo.ReturnStatus);
+            Assert.Equal("ST00000001", ping.FiscalId);
+            Assert.Equal("Sale", ping.EcrLocation);
+        }
+
+        [Fact]
+        public void OneReceiptOpensSellsPaysAndCloses()
+        {
+            Connect();
+            var open = new OpenDocumentRspParams();
+            paygo.quadanex_OpenDocument_ToDevice(new OpenDocumentReqParams { DocumentType = "00 - Fiscal Receipt", Amount = "", Vkn = "", BillSerialNo = "", OrderNo = "", DispatchNote_value = "1", IsLaterOn_value = "1", IsTakeComm_value = "1", OwnerName = "", MerchantNo = "", Plate = "", Title = "", Commision = "", TranDate = "", TranTime = "" }, ref open);
+            Assert.Equal(new[] { "2200", "3" }, new[] { paygo.ReturnStatus, paygo.g_nDocumentStatus.ToString() });
+            Assert.Equal("000001", open.ReceiptNum);
+
+            var item = new DoTranRspParams();
+            paygo.quadanex_DoTran_ToDevice(new DoTransReqParams { ProcessType = "A2 - Department Sale", DepartmentId = "01", UnitPrice = "1550", Quantity = "2000", Amount = "", PLUID = "", NonTaxId = "", Barcode = "", Rate = "", ItemName = "Çay", TranId = "", CollectionId = "00", freeTextReqPrms = new FreeTextReqParams { FreeText_Format = "01", FreeText_Duzen = "01", FreeText_Msg = "" } }, ref item);
+            Assert.Equal(new[] { "2400", "3" }, new[] { paygo.ReturnStatus, paygo.g_nDocumentStatus.ToString() });
+            Assert.Equal("000000003100", item.SubTotalAmonut);
+            Assert.Contains("Çay", item.SoldItems);
+
+            var payment = new DoPaymentRspParams();
+            paygo.quadanex_DoPayment_ToDevice(new DoPaymentReqParams { PaymentType = "01 - Cash", Amount = "3100", CurrencyIndex = "00", ExcRate = "", CurrencyFlag_value = "0" }, ref payment);
+            Assert.Equal(new[] { "2600", "4" }, new[] { paygo.ReturnStatus, paygo.g_nDocumentStatus.ToString() });
+            Assert.Equal(new[] { "000000000000", "Cash" }, new[] { payment.RemainAmount, payment.PaymentName });
+
+            var close = new CloseDocumentRspParams();
+            paygo.quadanex_CloseDocument_ToDevice(new FreeTextReqParams { FreeText_Format = "01", FreeText_Duzen = "01", FreeText_Msg = "Thanks" }, ref close);
+            Assert.Equal(new[] { "2700", "1" }, new[] { paygo.ReturnStatus, paygo.g_nDocumentStatus.ToString() });
+        }
+
+        [Fact]
+        public void PaymentWhileIdleIsRefusedWithoutSending()
+        {
+            Connect();
+            var payment = new DoPaymentRspParams();
+            using (var dialogs = new Dialogs())
+            {
+                Assert.Equal(-41, paygo.quadanex_DoPayment_ToDevice(new DoPaymentReqParams { PaymentType = "01", Amount = "100", CurrencyIndex = "", ExcRate = "", CurrencyFlag_value = "0" }, ref payment));
+                Assert.Contains("Please open the financial document first!", dialogs.Texts);
+            }
+            Assert.DoesNotContain(device.Requests, l => l.StartsWith("REQ msgREQ_DoPayment"));
+        }
+
+        [Fact]
+        public void DeviceRefusalReachesReturnStatus()
+        {
+            Connect();
+            var inquiry = new ReceiptInqRspParams();
+            Assert.Equal(0, paygo.quadanex_ReceiptInq_ToDevice("9", "1", ref inquiry));
+            Assert.Equal("7", inquiry.InternalErrNum);
+            Assert.Equal("3207", paygo.ReturnStatus);
+            Assert.Contains("ZNum=0009", device.Last("ReceiptInq"));
+            Assert.Contains("ReceiptNum=000001", device.Last("ReceiptInq"));
+        }
+    }
+}
