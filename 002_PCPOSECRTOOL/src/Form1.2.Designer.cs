@@ -22,28 +22,6 @@ namespace PCPOSECR_TOOL
         }
 
 
-        public enum TransmissionType
-        {
-            Text,
-            Hex
-        }
-
-        public enum MessageType
-        {
-            Incoming,
-            Outgoing,
-            Normal,
-            Warning,
-            Error,
-
-            Blue = 0,
-            Green = 1,
-            Black = 2,
-            Orange = 3,
-            Red = 4,
-        }
-
-    
         public class ComboboxItem
         {
           public string Text { get; set; }

@@ -22,6 +22,10 @@ namespace PCPOSECR_TOOL
         SerialNotify serialNtf = new SerialNotify();
         private Color[] MessageColor = new Color[] { Color.Blue, Color.Green, Color.Black, Color.Orange, Color.Red };
         private bool isServerRunning = false;
+        /// <summary>
+        /// A single BRIMEBEX instance is kept for the life of the form. Both display methods read
+        /// its g_bAsync flag before writing anything.
+        /// </summary>
         private BRIMEBEX.BRIMEBEX paygo = new BRIMEBEX.BRIMEBEX(false);
 
         public TransmissionType CurrentTransmissionType
@@ -36,13 +40,26 @@ namespace PCPOSECR_TOOL
             this.Load += (s,e) => { 
                 OnDeviceChange.RegisterUsbDeviceNotification(this.Handle);
             };
-            paygo.paygo_SetDeviceInfo("NewLand", "EXTDEVICEDLL", "001009");
+            paygo.quadanex_SetDeviceInfo("NewLand", "EXTDEVICEDLL", "001009");
         }
 
         protected override void WndProc(ref Message m)
         {
             serialNtf.DeviceChange(this, m);
             base.WndProc(ref m);
+        }
+
+        /// <summary>
+        /// Raises Load once, as Windows does. Mono raises it again each time the window handle is
+        /// recreated, and setting ShowInTaskbar recreates it.
+        /// </summary>
+        private bool loaded;
+        protected override void OnLoad(EventArgs e)
+        {
+            if (loaded)
+                return;
+            loaded = true;
+            base.OnLoad(e);
         }
 
         private void Form1_Load(object sender, EventArgs e)
@@ -69,9 +86,10 @@ namespace PCPOSECR_TOOL
                 this.ShowInTaskbar = true;
             };
             
-            // Form'u başlangıçta minimize olarak göster
-            this.WindowState = FormWindowState.Minimized;
+            // Form'u başlangıçta minimize olarak göster. The taskbar flag goes first: under Mono,
+            // changing it on a minimized window that is still being created never returns.
             this.ShowInTaskbar = false;
+            this.WindowState = FormWindowState.Minimized;
             this.Hide();
             
             // Minimize edildiğinde tray'e gitsin
@@ -105,7 +123,7 @@ namespace PCPOSECR_TOOL
             // Serial port notification ekle
             serialNtf.OnNotify += new EventHandler<DeviceNotifyEvent>(SerialNotify_OnNotify);
 
-            paygo.paygo_SetLogStatus(true, "");
+            paygo.quadanex_SetLogStatus(true, "");
             LoadValues();
 
             Cmbbox_DispatchNote_Load();
@@ -120,7 +138,7 @@ namespace PCPOSECR_TOOL
             g_nLogFile += sNow;
             g_nLogFile += ".txt";
 
-            bool ret = new bool();
+            int ret = 0;
             int nCommType = 1;
             int nPortOrTimeout = 0;
             string nPortOrIp = "";
@@ -134,7 +152,7 @@ namespace PCPOSECR_TOOL
             IntPtr pNPortOrIp = Marshal.AllocHGlobal(100);
             IntPtr pSServerPort = Marshal.AllocHGlobal(100);
 
-            paygo.paygo_GetCommunicateConfig(ref nCommType, pNPortOrIp, pSServerPort, ref nPortOrTimeout);
+            paygo.quadanex_GetCommunicateConfig(ref nCommType, pNPortOrIp, pSServerPort, ref nPortOrTimeout);
 
             nPortOrIp = Marshal.PtrToStringAnsi(pNPortOrIp);
             sServerPort = Marshal.PtrToStringAnsi(pSServerPort);
@@ -167,7 +185,7 @@ namespace PCPOSECR_TOOL
                 if (rdoSerialPort.Checked == true && rdoIp.Checked == false)
                 {
                     BRIMEBEX.BRIMEBEX.EchoRspParams rspParams = new BRIMEBEX.BRIMEBEX.EchoRspParams();
-                    ret = paygo.paygo_OpenSerialPortAndGMP3Echo_ToDevice(
+                    ret = paygo.quadanex_OpenSerialPortAndGMP3Echo_ToDevice(
                         sRs232,
                         sIpAdrr,
                         sPort,
@@ -180,7 +198,7 @@ namespace PCPOSECR_TOOL
                 else if (rdoSerialPort.Checked == false && rdoIp.Checked == true)
                 {
                     BRIMEBEX.BRIMEBEX.EchoRspParams rspParams = new BRIMEBEX.BRIMEBEX.EchoRspParams();
-                    ret = paygo.paygo_OpenTcpIpAndGMP3Echo_ToDevice(
+                    ret = paygo.quadanex_OpenTcpIpAndGMP3Echo_ToDevice(
                         sRs232,
                         sIpAdrr,
                         sPort,
@@ -222,7 +240,7 @@ namespace PCPOSECR_TOOL
                             string sPort = txtServerPort.Text;
                             string sRs232 = cboPort.Text;
                             BRIMEBEX.BRIMEBEX.EchoRspParams rspParams = new BRIMEBEX.BRIMEBEX.EchoRspParams();
-                            bool ret = paygo.paygo_OpenSerialPortAndGMP3Echo_ToDevice(
+                            int ret = paygo.quadanex_OpenSerialPortAndGMP3Echo_ToDevice(
                                 sRs232,
                                 sIpAdrr,
                                 sPort,
@@ -239,7 +257,7 @@ namespace PCPOSECR_TOOL
                         {
                             Console.WriteLine("REMOVE 1");
                             System.IO.File.AppendAllText(g_nLogFile, "REMOVE 1" + Environment.NewLine);
-                            paygo.paygo_CloseComm();
+                            paygo.quadanex_CloseComm();
                         }
                         break;
                 }
@@ -408,8 +426,8 @@ namespace PCPOSECR_TOOL
                 commType = COMMTYPE.RS232;
             else if (rdoSerialPort.Checked == false && rdoIp.Checked == true)
                 commType = COMMTYPE.TCPIP;
-            paygo.paygo_SetCommunicateConfig((int)commType, sRs232, sIpAdrr, Convert.ToInt32(sPort));
-            paygo.paygo_CloseComm();
+            paygo.quadanex_SetCommunicateConfig((int)commType, sRs232, sIpAdrr, Convert.ToInt32(sPort));
+            paygo.quadanex_CloseComm();
             try
             {
                 StopAPIServer();
@@ -434,7 +452,7 @@ namespace PCPOSECR_TOOL
             string sPort = txtServerPort.Text;
             string sRs232 = cboPort.Text;
             BRIMEBEX.BRIMEBEX.EchoRspParams rspParams = new BRIMEBEX.BRIMEBEX.EchoRspParams();
-            paygo.paygo_OpenSerialPortAndGMP3Echo_ToDevice(
+            paygo.quadanex_OpenSerialPortAndGMP3Echo_ToDevice(
                 sRs232,
                 sIpAdrr,
                 sPort,
@@ -448,7 +466,7 @@ namespace PCPOSECR_TOOL
         private void BtnClose_Click(object sender, EventArgs e)
         {
             btnOpen.Enabled = true;
-            paygo.paygo_CloseComm();
+            paygo.quadanex_CloseComm();
         }
 
         private bool isIp(string ip)
@@ -462,6 +480,19 @@ namespace PCPOSECR_TOOL
             return Regex.IsMatch(ip, pattern);
         }
 
+        private void IpTxtBox_Click(object sender, EventArgs e)
+        {
+            IpTxtBox.SelectAll();
+        }
+
+        /// <summary>
+        /// Shows the address in red while it is not a valid IPv4 address.
+        /// </summary>
+        private void IpTxtBox_KeyUp(object sender, KeyEventArgs e)
+        {
+            IpTxtBox.ForeColor = isIp(IpTxtBox.Text) ? SystemColors.WindowText : Color.Red;
+        }
+
         private void BtnConnect_Click(object sender, EventArgs e)
         {
             btnConnect.Enabled = false;
@@ -471,7 +502,7 @@ namespace PCPOSECR_TOOL
             string sPort = txtServerPort.Text;
             string sRs232 = cboPort.Text;
             BRIMEBEX.BRIMEBEX.EchoRspParams rspParams = new BRIMEBEX.BRIMEBEX.EchoRspParams();
-            paygo.paygo_OpenTcpIpAndGMP3Echo_ToDevice(
+            paygo.quadanex_OpenTcpIpAndGMP3Echo_ToDevice(
                 sRs232,
                 sIpAdrr,
                 sPort,
@@ -484,7 +515,7 @@ namespace PCPOSECR_TOOL
         private void BtnDisconnect_Click(object sender, EventArgs e)
         {
             btnConnect.Enabled = true;
-            paygo.paygo_CloseComm();
+            paygo.quadanex_CloseComm();
         }
 
         /// <summary>
@@ -589,7 +620,7 @@ namespace PCPOSECR_TOOL
                         batchParams.BatchItemCnt = items.Count;
                         batchParams.strBatchTranItems = strBatchTranItems;
                         
-                        bool ret = paygo.paygo_DoBatchTran_ToDevice(batchParams, ref batchRsp);
+                        int ret = paygo.quadanex_DoBatchTran_ToDevice(batchParams, ref batchRsp);
                         
                         rtbDisplay.AppendText("✅ Tüm ürünler tek seferde işlendi!\n");
                         rtbDisplay.ScrollToCaret();

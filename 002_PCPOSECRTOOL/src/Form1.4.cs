@@ -15,9 +15,9 @@ namespace PCPOSECR_TOOL
             EchoRspParams Member;
 
             Member = new EchoRspParams();
-            // Member is replaced by the out argument, so the instance created above is not what
-            // gets displayed.
-            paygo.paygo_GMP3Echo_ToDevice(out Member);
+            // The reply fields the device returned are copied into Member through the ref
+            // argument.
+            paygo.quadanex_GMP3Echo_ToDevice(ref Member);
 
             // The command name comes from the shared response state on paygo, so it reflects the
             // reply to the call just made.
@@ -34,7 +34,7 @@ namespace PCPOSECR_TOOL
 
             Member = new EchoRspParams();
             // Pair uses the echo response type, and its reply is shown with the same echo display.
-            paygo.paygo_GMP3Pair_ToDevice(out Member);
+            paygo.quadanex_GMP3Pair_ToDevice(ref Member);
 
             DisplayCommandName(rtbDisplay, paygo.TranPrms.rspMem.ResponsedTag);
 
@@ -50,7 +50,7 @@ namespace PCPOSECR_TOOL
             Member = new PingRspParams();
             // The reply fields are shown in the order below; the status is labelled DocumentStatus
             // but read from TranStatus.
-            paygo.paygo_Ping_ToDevice(out Member);
+            paygo.quadanex_Ping_ToDevice(ref Member);
 
             DisplayCommandName(rtbDisplay, paygo.TranPrms.rspMem.ResponsedTag);
 
@@ -78,7 +78,7 @@ namespace PCPOSECR_TOOL
             Member = new CommonRspParams();
             // The selected cashier index and the password are sent exactly as typed, with no
             // checks here.
-            paygo.paygo_CashierLogin_ToDevice(CashierIdx, Pwd, out Member);
+            paygo.quadanex_CashierLogin_ToDevice(CashierIdx, Pwd, ref Member);
             DisplayCommandName(rtbDisplay, paygo.TranPrms.rspMem.ResponsedTag);
 
             DisplayRespCode(rtbDisplay, "InternalErrNum", Member.InternalErrNum);
@@ -144,7 +144,7 @@ namespace PCPOSECR_TOOL
             CommonRspParams Member;
 
             Member = new CommonRspParams();
-            paygo.paygo_SetHeader_ToDevice(headerString, out Member);
+            paygo.quadanex_SetHeader_ToDevice(headerString, ref Member);
             DisplayCommandName(rtbDisplay, paygo.TranPrms.rspMem.ResponsedTag);
 
              DisplayRespCode(rtbDisplay, "InternalErrNum", Member.InternalErrNum);
@@ -179,7 +179,7 @@ namespace PCPOSECR_TOOL
             CarParkRspParams Member;
 
             Member = new CarParkRspParams();
-            paygo.paygo_CarPark_ToDevice(Amount, PaymentType, PlateNO, out Member);
+            paygo.quadanex_CarPark_ToDevice(Amount, PaymentType, PlateNO, ref Member);
             DisplayCommandName(rtbDisplay, paygo.TranPrms.rspMem.ResponsedTag);
 
             DisplayRespCode(rtbDisplay, "InternalErrNum", Member.InternalErrNum);
@@ -221,7 +221,7 @@ namespace PCPOSECR_TOOL
             Req.freeTextReqPrms.FreeText_Duzen = cmbDoTrn_Duzen.Text;
             Req.freeTextReqPrms.FreeText_Msg = txtDoTrnRcptEndMsg.Text;
 
-            paygo.paygo_DoTran_ToDevice(Req, out Rsp);
+            paygo.quadanex_DoTran_ToDevice(Req, ref Rsp);
             DisplayCommandName(rtbDisplay, paygo.TranPrms.rspMem.ResponsedTag);
 
             DisplayRespCode(rtbDisplay, "InternalErrNum", Rsp.InternalErrNum);
@@ -253,7 +253,7 @@ namespace PCPOSECR_TOOL
             ComboboxItem _item = (ComboboxItem)cmbDoPaymentCurrencyFlag.Items[cmbDoPaymentCurrencyFlag.SelectedIndex];
             Req.CurrencyFlag_value = _item.Value;
 
-            paygo.paygo_DoPayment_ToDevice(Req, out Rsp);
+            paygo.quadanex_DoPayment_ToDevice(Req, ref Rsp);
             DisplayCommandName(rtbDisplay, paygo.TranPrms.rspMem.ResponsedTag);
 
             DisplayRespCode(rtbDisplay, "InternalErrNum", Rsp.InternalErrNum);
@@ -276,7 +276,7 @@ namespace PCPOSECR_TOOL
             Member = new ReceiptInqRspParams();
             // Z number and receipt number are sent as typed to pick one receipt; the reply's soft
             // copy is shown as returned.
-            paygo.paygo_ReceiptInq_ToDevice(ZNo, RNo, out Member);
+            paygo.quadanex_ReceiptInq_ToDevice(ZNo, RNo, ref Member);
             DisplayCommandName(rtbDisplay, paygo.TranPrms.rspMem.ResponsedTag);
 
             DisplayRespCode(rtbDisplay, "InternalErrNum", Member.InternalErrNum);
@@ -289,7 +289,7 @@ namespace PCPOSECR_TOOL
             GetDailyTotalsRspParams Member;
 
             Member = new GetDailyTotalsRspParams();
-            paygo.paygo_GetDailyTotals_ToDevice(out Member);
+            paygo.quadanex_GetDailyTotals_ToDevice(ref Member);
             DisplayCommandName(rtbDisplay, paygo.TranPrms.rspMem.ResponsedTag);
 
             DisplayRespCode(rtbDisplay, "InternalErrNum", Member.InternalErrNum);
@@ -307,7 +307,7 @@ namespace PCPOSECR_TOOL
             Req.FreeText_Format = cmbFreePrint_Format.Text;
             Req.FreeText_Duzen = cmbFreePrint_Duzen.Text;
             Req.FreeText_Msg = txtFreePrintMsg.Text;
-            paygo.paygo_FreePrint_ToDevice(Req, out Rsp);
+            paygo.quadanex_FreePrint_ToDevice(Req, ref Rsp);
             DisplayCommandName(rtbDisplay, paygo.TranPrms.rspMem.ResponsedTag);
 
             DisplayRespCode(rtbDisplay, "InternalErrNum", Rsp.InternalErrNum);
@@ -320,7 +320,7 @@ namespace PCPOSECR_TOOL
             GetExchangeRspParams Member;
 
             Member = new GetExchangeRspParams();
-            paygo.paygo_GetExchange_ToDevice(out Member);
+            paygo.quadanex_GetExchange_ToDevice(ref Member);
             DisplayCommandName(rtbDisplay, paygo.TranPrms.rspMem.ResponsedTag);
 
             DisplayRespCode(rtbDisplay, "InternalErrNum", Member.InternalErrNum);
@@ -333,7 +333,7 @@ namespace PCPOSECR_TOOL
             GetVatRatesRspParams Member;
 
             Member = new GetVatRatesRspParams();
-            paygo.paygo_GetVatRates_ToDevice(out Member);
+            paygo.quadanex_GetVatRates_ToDevice(ref Member);
             DisplayCommandName(rtbDisplay, paygo.TranPrms.rspMem.ResponsedTag);
 
             DisplayRespCode(rtbDisplay, "InternalErrNum", Member.InternalErrNum);
@@ -370,7 +370,7 @@ namespace PCPOSECR_TOOL
 
             Member = new CommonRspParams();
             // Only the status is shown after the power-off command.
-            paygo.paygo_PowerOFF_ToDevice(out Member);
+            paygo.quadanex_PowerOFF_ToDevice(ref Member);
             DisplayCommandName(rtbDisplay, paygo.TranPrms.rspMem.ResponsedTag);
 
             DisplayRespCode(rtbDisplay, "InternalErrNum", Member.InternalErrNum);
@@ -392,7 +392,7 @@ namespace PCPOSECR_TOOL
             Req.StockPiece = txtSetPLUStockPiece.Text;
             // The checkbox is sent as "1" or "0".
             Req.PrintPLUSlip = chckBoxPrintPLUSlip.Checked ? "1" : "0";
-            paygo.paygo_SetPLU_ToDevice(Req, out Rsp);
+            paygo.quadanex_SetPLU_ToDevice(Req, ref Rsp);
             DisplayCommandName(rtbDisplay, paygo.TranPrms.rspMem.ResponsedTag);
 
             DisplayRespCode(rtbDisplay, "InternalErrNum", Rsp.InternalErrNum);
@@ -408,7 +408,7 @@ namespace PCPOSECR_TOOL
             Member = new GetDepListRspParams();
             // The reply uses the department list response type, and its DepartmentInfo field is
             // shown.
-            paygo.paygo_GetPLUList_ToDevice(PLU1, PLU2, out Member);
+            paygo.quadanex_GetPLUList_ToDevice(PLU1, PLU2, ref Member);
             DisplayCommandName(rtbDisplay, paygo.TranPrms.rspMem.ResponsedTag);
 
             DisplayRespCode(rtbDisplay, "InternalErrNum", Member.InternalErrNum);
@@ -429,7 +429,7 @@ namespace PCPOSECR_TOOL
             Req.ItemName = txtSetDepName.Text;
             Req.DepLimitAmount = txtSetDepLimitAmt.Text;
             // The department's name, VAT group, unit amount and limit are sent in one command.
-            paygo.paygo_SetDepList_ToDevice(Req, out Rsp);
+            paygo.quadanex_SetDepList_ToDevice(Req, ref Rsp);
 
             DisplayCommandName(rtbDisplay, paygo.TranPrms.rspMem.ResponsedTag);
 
@@ -442,7 +442,7 @@ namespace PCPOSECR_TOOL
             GetDepListRspParams Member;
 
             Member = new GetDepListRspParams();
-            paygo.paygo_GetDepList_ToDevice(out Member);
+            paygo.quadanex_GetDepList_ToDevice(ref Member);
             DisplayCommandName(rtbDisplay, paygo.TranPrms.rspMem.ResponsedTag);
 
             DisplayRespCode(rtbDisplay, "InternalErrNum", Member.InternalErrNum);
@@ -460,7 +460,7 @@ namespace PCPOSECR_TOOL
             Req.DepartmentId = cmbSetGroupDepId.Text;
             Req.GroupName = txtSetGroupName.Text;
             // The group is linked to the department chosen in the combo box.
-            paygo.paygo_SetGroup_ToDevice(Req, out Rsp);
+            paygo.quadanex_SetGroup_ToDevice(Req, ref Rsp);
 
             DisplayCommandName(rtbDisplay, paygo.TranPrms.rspMem.ResponsedTag);
 
@@ -482,7 +482,7 @@ namespace PCPOSECR_TOOL
             // "{0:x3}" writes the report type as lowercase hex padded to three digits; for
             // example, 10 becomes "00a". Every other field is left empty because this report takes
             // no range.
-            Req.ReportType = string.Format("{0:x3}", (int)paygo.INQ_PRINT_REPORT_TYPE.DEPREPORT);
+            Req.ReportType = string.Format("{0:x3}", (int)INQ_PRINT_REPORT_TYPE.DEPREPORT);
             Req.StartDate = "";
             Req.EndDate = "";
             Req.StartTime = "";
@@ -494,7 +494,7 @@ namespace PCPOSECR_TOOL
             Req.StartPLUNo = "";
             Req.EndPLUNo = "";
 
-            paygo.paygo_PrintReport_ToDevice(Req, out Rsp);
+            paygo.quadanex_PrintReport_ToDevice(Req, ref Rsp);
             DisplayCommandName(rtbDisplay, paygo.TranPrms.rspMem.ResponsedTag);
 
             DisplayRespCode(rtbDisplay, "InternalErrNum", Rsp.InternalErrNum);
@@ -522,7 +522,7 @@ namespace PCPOSECR_TOOL
             Req.ReceiptNum = "";
             // Same encoding as the daily X report, but with the Z report type. Every range field
             // stays empty.
-            Req.ReportType = string.Format("{0:x3}", (int)paygo.INQ_PRINT_REPORT_TYPE.Z_DEPREPORT);
+            Req.ReportType = string.Format("{0:x3}", (int)INQ_PRINT_REPORT_TYPE.Z_DEPREPORT);
             Req.StartDate = "";
             Req.EndDate = "";
             Req.StartTime = "";
@@ -534,7 +534,7 @@ namespace PCPOSECR_TOOL
             Req.StartPLUNo = "";
             Req.EndPLUNo = "";
 
-            paygo.paygo_PrintReport_ToDevice(Req, out Rsp);
+            paygo.quadanex_PrintReport_ToDevice(Req, ref Rsp);
             DisplayCommandName(rtbDisplay, paygo.TranPrms.rspMem.ResponsedTag);
 
             DisplayRespCode(rtbDisplay, "InternalErrNum", Rsp.InternalErrNum);
@@ -566,7 +566,7 @@ namespace PCPOSECR_TOOL
             Req.ReceiptNum = "";
             // Electronic journal report with no range; the type is hex-encoded the same way as the
             // other reports.
-            Req.ReportType = string.Format("{0:x3}", (int)paygo.INQ_PRINT_REPORT_TYPE.EJREPORT);
+            Req.ReportType = string.Format("{0:x3}", (int)INQ_PRINT_REPORT_TYPE.EJREPORT);
             Req.StartDate = "";
             Req.EndDate = "";
             Req.StartTime = "";
@@ -578,7 +578,7 @@ namespace PCPOSECR_TOOL
             Req.StartPLUNo = "";
             Req.EndPLUNo = "";
 
-            paygo.paygo_PrintReport_ToDevice(Req, out Rsp);
+            paygo.quadanex_PrintReport_ToDevice(Req, ref Rsp);
 
             DisplayCommandName(rtbDisplay, paygo.TranPrms.rspMem.ResponsedTag);
 
@@ -598,7 +598,7 @@ namespace PCPOSECR_TOOL
             Req.ReceiptNum = "";
             // Z journal report with no range; the type is hex-encoded the same way as the other
             // reports.
-            Req.ReportType = string.Format("{0:x3}", (int)paygo.INQ_PRINT_REPORT_TYPE.Z_EJREPORT);
+            Req.ReportType = string.Format("{0:x3}", (int)INQ_PRINT_REPORT_TYPE.Z_EJREPORT);
             Req.StartDate = "";
             Req.EndDate = "";
             Req.StartTime = "";
@@ -610,7 +610,7 @@ namespace PCPOSECR_TOOL
             Req.StartPLUNo = "";
             Req.EndPLUNo = "";
 
-            paygo.paygo_PrintReport_ToDevice(Req, out Rsp);
+            paygo.quadanex_PrintReport_ToDevice(Req, ref Rsp);
 
             DisplayCommandName(rtbDisplay, paygo.TranPrms.rspMem.ResponsedTag);
 
@@ -703,7 +703,7 @@ namespace PCPOSECR_TOOL
             Req.ReceiptNum = "";
             // Only the date and time fields carry values for this report; the Z, receipt and PLU
             // ranges stay empty.
-            Req.ReportType = string.Format("{0:x3}", (int)paygo.INQ_PRINT_REPORT_TYPE.PERIOD_DT_DAILYSUBTOTALREPORT);
+            Req.ReportType = string.Format("{0:x3}", (int)INQ_PRINT_REPORT_TYPE.PERIOD_DT_DAILYSUBTOTALREPORT);
             // Dates go out as six digits with a two-digit year, in year, month, day order.
             Req.StartDate = dtpPeriodicDT_RCpyStartD.Value.ToString("yyMMdd");
             Req.EndDate = dtpPeriodicDT_RCpyFinishD.Value.ToString("yyMMdd");
@@ -718,13 +718,79 @@ namespace PCPOSECR_TOOL
             Req.StartPLUNo = "";
             Req.EndPLUNo = "";
 
-            paygo.paygo_PrintReport_ToDevice(Req, out Rsp);
+            paygo.quadanex_PrintReport_ToDevice(Req, ref Rsp);
 
             DisplayCommandName(rtbDisplay, paygo.TranPrms.rspMem.ResponsedTag);
 
             DisplayRespCode(rtbDisplay, "InternalErrNum", Rsp.InternalErrNum);
             DisplayMember(rtbDisplay, "DocumentStatus", Rsp.TranStatus);
             DisplayMember(rtbDisplay, "ReportSoftCopy", Rsp.ReportSoftCopy);
+        }
+
+        void ButtonCashierLogout_Click(object sender, EventArgs e)
+        {
+            CommonRspParams Member;
+
+            Member = new CommonRspParams();
+            paygo.quadanex_CashierLogout_ToDevice(ref Member);
+            DisplayCommandName(rtbDisplay, paygo.TranPrms.rspMem.ResponsedTag);
+
+            DisplayRespCode(rtbDisplay, "InternalErrNum", Member.InternalErrNum);
+            DisplayMember(rtbDisplay, "DocumentStatus", Member.TranStatus);
+        }
+
+        void ButtonChangeECRMode_Click(object sender, EventArgs e)
+        {
+            CommonRspParams Member;
+
+            Member = new CommonRspParams();
+            // The library sends the first two characters of the selected mode.
+            paygo.quadanex_ChangeEcrMode_ToDevice(cmbEcrMode.Text, ref Member);
+            DisplayCommandName(rtbDisplay, paygo.TranPrms.rspMem.ResponsedTag);
+
+            DisplayRespCode(rtbDisplay, "InternalErrNum", Member.InternalErrNum);
+            DisplayMember(rtbDisplay, "DocumentStatus", Member.TranStatus);
+        }
+
+        void ButtonGetBankList_Click(object sender, EventArgs e)
+        {
+            GetBankListRspParams Member;
+
+            Member = new GetBankListRspParams();
+            paygo.quadanex_GetBankList_ToDevice(ref Member);
+            DisplayCommandName(rtbDisplay, paygo.TranPrms.rspMem.ResponsedTag);
+
+            DisplayRespCode(rtbDisplay, "InternalErrNum", Member.InternalErrNum);
+            DisplayMember(rtbDisplay, "DocumentStatus", Member.TranStatus);
+            DisplayMember(rtbDisplay, "SentBankData", Member.SentBankData);
+        }
+
+        void ButtonGetDocumentTotal_Click(object sender, EventArgs e)
+        {
+            GetReceiptTotalRspParams Member;
+
+            Member = new GetReceiptTotalRspParams();
+            paygo.quadanex_GetReceiptTotal_ToDevice(ref Member);
+            DisplayCommandName(rtbDisplay, paygo.TranPrms.rspMem.ResponsedTag);
+
+            DisplayRespCode(rtbDisplay, "InternalErrNum", Member.InternalErrNum);
+            DisplayMember(rtbDisplay, "DocumentStatus", Member.TranStatus);
+            DisplayMember(rtbDisplay, "ReceiptNum", Member.ReceiptNum);
+            DisplayMember(rtbDisplay, "Amount", Member.Amount);
+            DisplayMember(rtbDisplay, "RemainAmount", Member.RemainAmount);
+            DisplayMember(rtbDisplay, "ReportSoftCopy", Member.ReportSoftCopy);
+        }
+
+        void BtnRestartEcrApp_Click(object sender, EventArgs e)
+        {
+            CommonRspParams Member;
+
+            Member = new CommonRspParams();
+            paygo.quadanex_RestartApp_ToDevice(ref Member);
+            DisplayCommandName(rtbDisplay, paygo.TranPrms.rspMem.ResponsedTag);
+
+            DisplayRespCode(rtbDisplay, "InternalErrNum", Member.InternalErrNum);
+            DisplayMember(rtbDisplay, "DocumentStatus", Member.TranStatus);
         }
     }
 }

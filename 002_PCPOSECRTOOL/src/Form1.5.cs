@@ -43,7 +43,7 @@ namespace PCPOSECR_TOOL
             {
                 // The call fills the response object through ref. It also updates paygo.TranPrms,
                 // which the next line reads, so the display lines must come after the call.
-                paygo.paygo_PrintReport_ToDevice(PrintReportReqPrms, ref PrintReportRspPrms);
+                paygo.quadanex_PrintReport_ToDevice(PrintReportReqPrms, ref PrintReportRspPrms);
                 // ResponsedTag is read from the shared paygo state, not from this response object,
                 // so it reflects the most recent exchange.
                 DisplayCommandName(rtbDisplay, paygo.TranPrms.rspMem.ResponsedTag);
@@ -82,7 +82,7 @@ namespace PCPOSECR_TOOL
 
             if (PrintReportReqPrms.StartRNo.Length > 0)
             {
-                paygo.paygo_PrintReport_ToDevice(PrintReportReqPrms, ref PrintReportRspPrms);
+                paygo.quadanex_PrintReport_ToDevice(PrintReportReqPrms, ref PrintReportRspPrms);
                 DisplayCommandName(rtbDisplay, paygo.TranPrms.rspMem.ResponsedTag);
                 DisplayRespCode(rtbDisplay, "InternalErrNum", PrintReportRspPrms.InternalErrNum);
                 DisplayMember(rtbDisplay, "DocumentStatus", PrintReportRspPrms.TranStatus);
@@ -116,7 +116,7 @@ namespace PCPOSECR_TOOL
 
             if (PrintReportReqPrms.StartZNo.Length > 0 && PrintReportReqPrms.StartRNo.Length > 0)
             {
-                paygo.paygo_PrintReport_ToDevice(PrintReportReqPrms, ref PrintReportRspPrms);
+                paygo.quadanex_PrintReport_ToDevice(PrintReportReqPrms, ref PrintReportRspPrms);
                 DisplayCommandName(rtbDisplay, paygo.TranPrms.rspMem.ResponsedTag);
                 DisplayRespCode(rtbDisplay, "InternalErrNum", PrintReportRspPrms.InternalErrNum);
                 DisplayMember(rtbDisplay, "DocumentStatus", PrintReportRspPrms.TranStatus);
@@ -148,7 +148,7 @@ namespace PCPOSECR_TOOL
             PrintReportReqPrms.StartPLUNo = "";
             PrintReportReqPrms.EndPLUNo = "";
 
-            paygo.paygo_PrintReport_ToDevice(PrintReportReqPrms, ref PrintReportRspPrms);
+            paygo.quadanex_PrintReport_ToDevice(PrintReportReqPrms, ref PrintReportRspPrms);
             DisplayCommandName(rtbDisplay, paygo.TranPrms.rspMem.ResponsedTag);
             DisplayRespCode(rtbDisplay, "InternalErrNum", PrintReportRspPrms.InternalErrNum);
             DisplayMember(rtbDisplay, "DocumentStatus", PrintReportRspPrms.TranStatus);
@@ -181,7 +181,7 @@ namespace PCPOSECR_TOOL
 
             if (PrintReportReqPrms.StartZNo.Length > 0 && PrintReportReqPrms.EndZNo.Length > 0)
             {
-                paygo.paygo_PrintReport_ToDevice(PrintReportReqPrms, ref PrintReportRspPrms);
+                paygo.quadanex_PrintReport_ToDevice(PrintReportReqPrms, ref PrintReportRspPrms);
                 DisplayCommandName(rtbDisplay, paygo.TranPrms.rspMem.ResponsedTag);
                 DisplayRespCode(rtbDisplay, "InternalErrNum", PrintReportRspPrms.InternalErrNum);
                 DisplayMember(rtbDisplay, "DocumentStatus", PrintReportRspPrms.TranStatus);
@@ -213,7 +213,7 @@ namespace PCPOSECR_TOOL
             PrintReportReqPrms.StartPLUNo = "";
             PrintReportReqPrms.EndPLUNo = "";
 
-            paygo.paygo_PrintReport_ToDevice(PrintReportReqPrms, ref PrintReportRspPrms);
+            paygo.quadanex_PrintReport_ToDevice(PrintReportReqPrms, ref PrintReportRspPrms);
             DisplayCommandName(rtbDisplay, paygo.TranPrms.rspMem.ResponsedTag);
             DisplayRespCode(rtbDisplay, "InternalErrNum", PrintReportRspPrms.InternalErrNum);
             DisplayMember(rtbDisplay, "DocumentStatus", PrintReportRspPrms.TranStatus);
@@ -246,7 +246,7 @@ namespace PCPOSECR_TOOL
 
             if (PrintReportReqPrms.StartZNo.Length > 0 && PrintReportReqPrms.EndZNo.Length > 0 && PrintReportReqPrms.StartRNo.Length > 0 && PrintReportReqPrms.EndRNo.Length > 0)
             {
-                paygo.paygo_PrintReport_ToDevice(PrintReportReqPrms, ref PrintReportRspPrms);
+                paygo.quadanex_PrintReport_ToDevice(PrintReportReqPrms, ref PrintReportRspPrms);
                 DisplayCommandName(rtbDisplay, paygo.TranPrms.rspMem.ResponsedTag);
                 DisplayRespCode(rtbDisplay, "InternalErrNum", PrintReportRspPrms.InternalErrNum);
                 DisplayMember(rtbDisplay, "DocumentStatus", PrintReportRspPrms.TranStatus);
@@ -280,7 +280,7 @@ namespace PCPOSECR_TOOL
 
             if (PrintReportReqPrms.StartPLUNo.Length > 0 && PrintReportReqPrms.EndPLUNo.Length > 0)
             {
-                paygo.paygo_PrintReport_ToDevice(PrintReportReqPrms, ref PrintReportRspPrms);
+                paygo.quadanex_PrintReport_ToDevice(PrintReportReqPrms, ref PrintReportRspPrms);
                 DisplayCommandName(rtbDisplay, paygo.TranPrms.rspMem.ResponsedTag);
                 DisplayRespCode(rtbDisplay, "InternalErrNum", PrintReportRspPrms.InternalErrNum);
                 DisplayMember(rtbDisplay, "DocumentStatus", PrintReportRspPrms.TranStatus);
@@ -314,7 +314,7 @@ namespace PCPOSECR_TOOL
 
             if (PrintReportReqPrms.StartPLUNo.Length > 0 && PrintReportReqPrms.EndPLUNo.Length > 0)
             {
-                paygo.paygo_PrintReport_ToDevice(PrintReportReqPrms, ref PrintReportRspPrms);
+                paygo.quadanex_PrintReport_ToDevice(PrintReportReqPrms, ref PrintReportRspPrms);
                 DisplayCommandName(rtbDisplay, paygo.TranPrms.rspMem.ResponsedTag);
                 DisplayRespCode(rtbDisplay, "InternalErrNum", PrintReportRspPrms.InternalErrNum);
                 DisplayMember(rtbDisplay, "DocumentStatus", PrintReportRspPrms.TranStatus);
@@ -347,7 +347,7 @@ namespace PCPOSECR_TOOL
 
             if (PrintReportReqPrms.StartPLUNo.Length > 0 && PrintReportReqPrms.EndPLUNo.Length > 0)
             {
-                paygo.paygo_PrintReport_ToDevice(PrintReportReqPrms, ref PrintReportRspPrms);
+                paygo.quadanex_PrintReport_ToDevice(PrintReportReqPrms, ref PrintReportRspPrms);
                 DisplayCommandName(rtbDisplay, paygo.TranPrms.rspMem.ResponsedTag);
                 DisplayRespCode(rtbDisplay, "InternalErrNum", PrintReportRspPrms.InternalErrNum);
                 DisplayMember(rtbDisplay, "DocumentStatus", PrintReportRspPrms.TranStatus);
@@ -379,7 +379,7 @@ namespace PCPOSECR_TOOL
             PrintReportReqPrms.StartPLUNo = "";
             PrintReportReqPrms.EndPLUNo = "";
 
-            paygo.paygo_PrintReport_ToDevice(PrintReportReqPrms, ref PrintReportRspPrms);
+            paygo.quadanex_PrintReport_ToDevice(PrintReportReqPrms, ref PrintReportRspPrms);
             DisplayCommandName(rtbDisplay, paygo.TranPrms.rspMem.ResponsedTag);
             DisplayRespCode(rtbDisplay, "InternalErrNum", PrintReportRspPrms.InternalErrNum);
             DisplayMember(rtbDisplay, "DocumentStatus", PrintReportRspPrms.TranStatus);
@@ -411,7 +411,7 @@ namespace PCPOSECR_TOOL
 
                 if (PrintReportReqPrms.StartZNo.Length > 0 && PrintReportReqPrms.EndZNo.Length > 0)
             {
-                paygo.paygo_PrintReport_ToDevice(PrintReportReqPrms, ref PrintReportRspPrms);
+                paygo.quadanex_PrintReport_ToDevice(PrintReportReqPrms, ref PrintReportRspPrms);
                 DisplayCommandName(rtbDisplay, paygo.TranPrms.rspMem.ResponsedTag);
                 DisplayRespCode(rtbDisplay, "InternalErrNum", PrintReportRspPrms.InternalErrNum);
                 DisplayMember(rtbDisplay, "DocumentStatus", PrintReportRspPrms.TranStatus);
@@ -442,7 +442,7 @@ namespace PCPOSECR_TOOL
             PrintReportReqPrms.StartPLUNo = "";
             PrintReportReqPrms.EndPLUNo = "";
 
-            paygo.paygo_PrintReport_ToDevice(PrintReportReqPrms, ref PrintReportRspPrms);
+            paygo.quadanex_PrintReport_ToDevice(PrintReportReqPrms, ref PrintReportRspPrms);
             DisplayCommandName(rtbDisplay, paygo.TranPrms.rspMem.ResponsedTag);
             DisplayRespCode(rtbDisplay, "InternalErrNum", PrintReportRspPrms.InternalErrNum);
             DisplayMember(rtbDisplay, "DocumentStatus", PrintReportRspPrms.TranStatus);
@@ -474,7 +474,7 @@ namespace PCPOSECR_TOOL
 
             if (PrintReportReqPrms.StartZNo.Length > 0 && PrintReportReqPrms.EndZNo.Length > 0)
             {
-                paygo.paygo_PrintReport_ToDevice(PrintReportReqPrms, ref PrintReportRspPrms);
+                paygo.quadanex_PrintReport_ToDevice(PrintReportReqPrms, ref PrintReportRspPrms);
                 DisplayCommandName(rtbDisplay, paygo.TranPrms.rspMem.ResponsedTag);
                 DisplayRespCode(rtbDisplay, "InternalErrNum", PrintReportRspPrms.InternalErrNum);
                 DisplayMember(rtbDisplay, "DocumentStatus", PrintReportRspPrms.TranStatus);
@@ -507,7 +507,7 @@ namespace PCPOSECR_TOOL
 
             if (PrintReportReqPrms.StartZNo.Length > 0)
             {
-                paygo.paygo_PrintReport_ToDevice(PrintReportReqPrms, ref PrintReportRspPrms);
+                paygo.quadanex_PrintReport_ToDevice(PrintReportReqPrms, ref PrintReportRspPrms);
                 DisplayCommandName(rtbDisplay, paygo.TranPrms.rspMem.ResponsedTag);
                 DisplayRespCode(rtbDisplay, "InternalErrNum", PrintReportRspPrms.InternalErrNum);
                 DisplayMember(rtbDisplay, "DocumentStatus", PrintReportRspPrms.TranStatus);
@@ -596,7 +596,7 @@ namespace PCPOSECR_TOOL
                     break;
             }
 
-            paygo.paygo_PrintReport_ToDevice(PrintReportReqPrms, ref PrintReportRspPrms);
+            paygo.quadanex_PrintReport_ToDevice(PrintReportReqPrms, ref PrintReportRspPrms);
             DisplayCommandName(rtbDisplay, paygo.TranPrms.rspMem.ResponsedTag);
             DisplayRespCode(rtbDisplay, "InternalErrNum", PrintReportRspPrms.InternalErrNum);
             DisplayMember(rtbDisplay, "DocumentStatus", PrintReportRspPrms.TranStatus);
@@ -627,7 +627,7 @@ namespace PCPOSECR_TOOL
             PrintReportReqPrms.StartPLUNo = "";
             PrintReportReqPrms.EndPLUNo = "";
 
-            paygo.paygo_PrintReport_ToDevice(PrintReportReqPrms, ref PrintReportRspPrms);
+            paygo.quadanex_PrintReport_ToDevice(PrintReportReqPrms, ref PrintReportRspPrms);
             DisplayCommandName(rtbDisplay, paygo.TranPrms.rspMem.ResponsedTag);
             DisplayRespCode(rtbDisplay, "InternalErrNum", PrintReportRspPrms.InternalErrNum);
             DisplayMember(rtbDisplay, "DocumentStatus", PrintReportRspPrms.TranStatus);
@@ -657,7 +657,7 @@ namespace PCPOSECR_TOOL
             PrintReportReqPrms.StartPLUNo = "";
             PrintReportReqPrms.EndPLUNo = "";
 
-            paygo.paygo_PrintReport_ToDevice(PrintReportReqPrms, ref PrintReportRspPrms);
+            paygo.quadanex_PrintReport_ToDevice(PrintReportReqPrms, ref PrintReportRspPrms);
             DisplayCommandName(rtbDisplay, paygo.TranPrms.rspMem.ResponsedTag);
             DisplayRespCode(rtbDisplay, "InternalErrNum", PrintReportRspPrms.InternalErrNum);
             DisplayMember(rtbDisplay, "DocumentStatus", PrintReportRspPrms.TranStatus);

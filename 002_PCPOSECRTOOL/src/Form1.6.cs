@@ -5,6 +5,7 @@ using System.Security.Cryptography;
 
 using BRIMEBEX;
 using PCPOSOKC;
+using static BRIMEBEX.BRIMEBEX;
 
 namespace PCPOSECR_TOOL
 {
@@ -103,7 +104,7 @@ namespace PCPOSECR_TOOL
 
             PrintReceiptReqParams u8ReqDataFmt = new PrintReceiptReqParams();
             PrintReceiptRspParams u8RspDataFmt = new PrintReceiptRspParams();
-            u8ReqDataFmt.openDocumentReqPrms = new OpenDocumentReqParams();
+            u8ReqDataFmt.openDocumentReqPrms = OpenDocumentReqFields();
             u8ReqDataFmt.doBatchTranReqPrms = new DoBatchTranReqParams();
             u8ReqDataFmt.doPaymentReqPrms = new DoPaymentReqParams();
             u8ReqDataFmt.freeTextReqPrms = new FreeTextReqParams();
@@ -112,34 +113,7 @@ namespace PCPOSECR_TOOL
             u8ReqDataFmt.doBatchTranReqPrms.BatchItemCnt = nItemNum;
             u8ReqDataFmt.doBatchTranReqPrms.strBatchTranItems = strBatchTranItem;
 
-            u8ReqDataFmt.openDocumentReqPrms.Amount = txtRcptBegin_Amount.Text;
-
-            // The date is sent as yyMMdd and the time as 24-hour HHmmss. For example, 5 March 2024
-            // at 14:07:09 becomes "240305" and "140709".
-            u8ReqDataFmt.openDocumentReqPrms.TranDate = dtpReceiptBeginDate.Value.ToString("yyMMdd");
-            u8ReqDataFmt.openDocumentReqPrms.TranTime = dtpReceiptBeginTime.Value.ToString("HHmmss");
-            u8ReqDataFmt.openDocumentReqPrms.DocumentType = cmbRcptBegin_DocType.Text;
-
-            u8ReqDataFmt.openDocumentReqPrms.Vkn = txtVkn.Text;
-
-            u8ReqDataFmt.openDocumentReqPrms.BillSerialNo = txtBillSerialNo.Text;
             ComboboxItem item;
-            // This cast needs a selected ComboboxItem. A SelectedIndex of -1 throws before
-            // anything is sent.
-            item = (ComboboxItem)cmbDispatchNote.Items[cmbDispatchNote.SelectedIndex];
-            u8ReqDataFmt.openDocumentReqPrms.DispatchNote_value = item.Value;
-            u8ReqDataFmt.openDocumentReqPrms.OrderNo = txtOrderNo.Text;
-            item = (ComboboxItem)cmbIsLaterOn.Items[cmbIsLaterOn.SelectedIndex];
-            u8ReqDataFmt.openDocumentReqPrms.IsLaterOn_value = item.Value;
-
-            u8ReqDataFmt.openDocumentReqPrms.OwnerName = txtOwnerName.Text;
-            u8ReqDataFmt.openDocumentReqPrms.MerchantNo = txtMerchantNo.Text;
-            item = (ComboboxItem)cmbIsTakeComm.Items[cmbIsTakeComm.SelectedIndex];
-            u8ReqDataFmt.openDocumentReqPrms.IsTakeComm_value = item.Value;
-
-            u8ReqDataFmt.openDocumentReqPrms.Plate = txtRcptBegin_Plate.Text;
-            u8ReqDataFmt.openDocumentReqPrms.Title = txtRcptBegin_Title.Text;
-            u8ReqDataFmt.openDocumentReqPrms.Commision = txtRcptBeginCommision.Text;
 
             //DoPayment
             u8ReqDataFmt.doPaymentReqPrms.PaymentType = cmbDoPaymentPaymentType.Text;
@@ -159,7 +133,7 @@ namespace PCPOSECR_TOOL
 
             // A single call opens the document, sends the batch and the payment, and closes the
             // document with the free text. The response merges the fields of each of those steps.
-            paygo.paygo_PrintReceipt_ToDevice(u8ReqDataFmt, ref u8RspDataFmt);
+            paygo.quadanex_PrintReceipt_ToDevice(u8ReqDataFmt, ref u8RspDataFmt);
 
 
             //OpenDocument
@@ -193,6 +167,60 @@ namespace PCPOSECR_TOOL
 
         }
 
+        /// <summary>
+        /// The open-document fields as the Open Document tab holds them. The receipt command and
+        /// the open-document command send the same fields.
+        /// </summary>
+        private OpenDocumentReqParams OpenDocumentReqFields()
+        {
+            OpenDocumentReqParams openDocumentReqPrms = new OpenDocumentReqParams();
+            openDocumentReqPrms.Amount = txtRcptBegin_Amount.Text;
+
+            // The date is sent as yyMMdd and the time as 24-hour HHmmss. For example, 5 March 2024
+            // at 14:07:09 becomes "240305" and "140709".
+            openDocumentReqPrms.TranDate = dtpReceiptBeginDate.Value.ToString("yyMMdd");
+            openDocumentReqPrms.TranTime = dtpReceiptBeginTime.Value.ToString("HHmmss");
+            openDocumentReqPrms.DocumentType = cmbRcptBegin_DocType.Text;
+
+            openDocumentReqPrms.Vkn = txtVkn.Text;
+
+            openDocumentReqPrms.BillSerialNo = txtBillSerialNo.Text;
+            ComboboxItem item;
+            // This cast needs a selected ComboboxItem. A SelectedIndex of -1 throws before
+            // anything is sent.
+            item = (ComboboxItem)cmbDispatchNote.Items[cmbDispatchNote.SelectedIndex];
+            openDocumentReqPrms.DispatchNote_value = item.Value;
+            openDocumentReqPrms.OrderNo = txtOrderNo.Text;
+            item = (ComboboxItem)cmbIsLaterOn.Items[cmbIsLaterOn.SelectedIndex];
+            openDocumentReqPrms.IsLaterOn_value = item.Value;
+
+            openDocumentReqPrms.OwnerName = txtOwnerName.Text;
+            openDocumentReqPrms.MerchantNo = txtMerchantNo.Text;
+            item = (ComboboxItem)cmbIsTakeComm.Items[cmbIsTakeComm.SelectedIndex];
+            openDocumentReqPrms.IsTakeComm_value = item.Value;
+
+            openDocumentReqPrms.Plate = txtRcptBegin_Plate.Text;
+            openDocumentReqPrms.Title = txtRcptBegin_Title.Text;
+            openDocumentReqPrms.Commision = txtRcptBeginCommision.Text;
+            return openDocumentReqPrms;
+        }
+
+        private void BtnOpenDocument_Click(object sender, EventArgs e)
+        {
+            OpenDocumentRspParams u8RspDataFmt = new OpenDocumentRspParams();
+
+            paygo.quadanex_OpenDocument_ToDevice(OpenDocumentReqFields(), ref u8RspDataFmt);
+
+            DisplayCommandName(rtbDisplay, paygo.TranPrms.rspMem.ResponsedTag);
+            DisplayRespCode(rtbDisplay, "InternalErrNum", u8RspDataFmt.InternalErrNum);
+            DisplayMember(rtbDisplay, "DocumentStatus", u8RspDataFmt.TranStatus);
+            DisplayMember(rtbDisplay, "TranDate", u8RspDataFmt.TranDate);
+            DisplayMember(rtbDisplay, "TranTime", u8RspDataFmt.TranTime);
+            DisplayMember(rtbDisplay, "ZNum", u8RspDataFmt.ZNum);
+            DisplayMember(rtbDisplay, "ReceiptNum", u8RspDataFmt.ReceiptNum);
+            DisplayMember(rtbDisplay, "ReceiptUniqueNumber", u8RspDataFmt.ReceiptUniqueNumber);
+        }
+
         //Close Document
         private void ButtonCloseDocument_Click(object sender, EventArgs e)
         {
@@ -208,13 +236,26 @@ namespace PCPOSECR_TOOL
 
             CloseDocumentRspParams u8RspDataFmt = new CloseDocumentRspParams();
 
-            paygo.paygo_CloseDocument_ToDevice(u8ReqDataFmt, ref u8RspDataFmt);
+            paygo.quadanex_CloseDocument_ToDevice(u8ReqDataFmt, ref u8RspDataFmt);
 
             //CloseDocument
             DisplayCommandName(rtbDisplay, paygo.TranPrms.rspMem.ResponsedTag);
             DisplayRespCode(rtbDisplay, "InternalErrNum", u8RspDataFmt.InternalErrNum);
             DisplayMember(rtbDisplay, "DocumentStatus", u8RspDataFmt.TranStatus);
             DisplayMember(rtbDisplay, "RemainAmount", u8RspDataFmt.RemainAmount);
+        }
+
+        /// <summary>
+        /// Waits the given milliseconds while the form keeps handling its messages.
+        /// </summary>
+        private void Delay(int ms)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(ms);
+            while (DateTime.Now < end)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
         }
 
         /* -------------------------------------------------------------------------- */
@@ -461,7 +502,7 @@ namespace PCPOSECR_TOOL
             BatchTranRspParams u8RspDataFmt = new BatchTranRspParams();
             u8ReqDataFmt.BatchItemCnt = nItemNum;
             u8ReqDataFmt.strBatchTranItems = strBatchTranItem;
-            paygo.paygo_DoBatchTran_ToDevice(u8ReqDataFmt, ref u8RspDataFmt);
+            paygo.quadanex_DoBatchTran_ToDevice(u8ReqDataFmt, ref u8RspDataFmt);
             DisplayCommandName(rtbDisplay, paygo.TranPrms.rspMem.ResponsedTag);
             DisplayRespCode(rtbDisplay, "InternalErrNum", u8RspDataFmt.InternalErrNum);
             DisplayMember(rtbDisplay, "DocumentStatus", u8RspDataFmt.TranStatus);
@@ -479,6 +520,11 @@ namespace PCPOSECR_TOOL
             lstBatch.Items.Clear();
         }
 
+        private void Clear_Button_Click(object sender, EventArgs e)
+        {
+            rtbDisplay.Clear();
+        }
+
         /* -------------------------------------------------------------------------- */
         //GetMealAppList
         private void ButtonGetMealAppList_Click(object sender, EventArgs e)
@@ -487,7 +533,7 @@ namespace PCPOSECR_TOOL
 
             GetMealAppListRspParams u8RspDataFmt = new GetMealAppListRspParams();
 
-            paygo.paygo_GetMealAppList_ToDevice(ref u8RspDataFmt);
+            paygo.quadanex_GetMealAppList_ToDevice(ref u8RspDataFmt);
 
             //GetMealAppList
             DisplayCommandName(rtbDisplay, paygo.TranPrms.rspMem.ResponsedTag);
@@ -558,7 +604,7 @@ namespace PCPOSECR_TOOL
             u8ReqDataFmt.freeTextReqPrms.FreeText_Duzen = cmbDrawer_Duzen.Text;
             u8ReqDataFmt.freeTextReqPrms.FreeText_Msg = txtDrawerData.Text;
 
-            paygo.paygo_Drawer_ToDevice(u8ReqDataFmt, ref u8RspDataFmt);
+            paygo.quadanex_Drawer_ToDevice(u8ReqDataFmt, ref u8RspDataFmt);
 
             DisplayCommandName(rtbDisplay, paygo.TranPrms.rspMem.ResponsedTag);
 
@@ -586,7 +632,7 @@ namespace PCPOSECR_TOOL
             u8ReqDataFmt.freeTextReqPrms.FreeText_Duzen = cmbDrawer_Duzen.Text;
             u8ReqDataFmt.freeTextReqPrms.FreeText_Msg = txtDrawerData.Text;
 
-            paygo.paygo_Drawer_ToDevice(u8ReqDataFmt, ref u8RspDataFmt);
+            paygo.quadanex_Drawer_ToDevice(u8ReqDataFmt, ref u8RspDataFmt);
 
             DisplayCommandName(rtbDisplay, paygo.TranPrms.rspMem.ResponsedTag);
 
@@ -665,6 +711,80 @@ namespace PCPOSECR_TOOL
 
             }// if ends here
 
+        }
+
+        /// <summary>
+        /// Enables the fields the chosen process type sends and clears the others, as the
+        /// library reads them for that type.
+        /// </summary>
+        private void CmbDoTranTranType_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            String strT = cmbDoTranTranType.Text.Substring(0, 2);
+            bool sale = strT == "A2" || strT == "A3" || strT == "AB";
+            EnableFields(new Control[] { cmbDoTranDepId, cmbCollection }, strT == "A2" || strT == "A3");
+            EnableFields(new Control[] { txtDoTranPLUId, txtDoTranBarcode }, strT == "A3");
+            EnableFields(new Control[] { txtDoTranNonTaxId }, strT == "AB");
+            EnableFields(new Control[] { txtDoTranQuantity, txtUnitPrice, txtDoTranItemName }, sale);
+            EnableFields(new Control[] { txtDoTranAmount }, sale || strT == "A4");
+            EnableFields(new Control[] { txtDoTranRate }, strT == "A5" || strT == "A6");
+            EnableFields(new Control[] { txtDoTranTranId }, strT == "A9");
+            EnableFields(new Control[] { txtDoTrnRcptEndMsg, cmbDoTrn_Format, cmbDoTrn_Duzen }, strT == "A1");
+        }
+
+        /// <summary>
+        /// Enables the fields the chosen document type sends, following the library's checks for
+        /// that type, and clears the others.
+        /// </summary>
+        private void CmbRcptBegin_DocType_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            String strT = cmbRcptBegin_DocType.Text.Substring(0, 2);
+            bool invoice = strT == "01" || strT == "02" || strT == "03";
+            EnableFields(new Control[] { txtVkn }, invoice || strT == "05" || strT == "08");
+            EnableFields(new Control[] { txtBillSerialNo, txtOrderNo }, invoice || strT == "06" || strT == "08");
+            EnableFields(new Control[] { cmbIsLaterOn }, invoice);
+            EnableFields(new Control[] { txtRcptBegin_Amount }, strT == "05" || strT == "06" || strT == "08");
+            EnableFields(new Control[] { txtRcptBegin_Title }, strT == "05" || strT == "08");
+            EnableFields(new Control[] { txtRcptBegin_Plate }, strT == "07");
+            EnableFields(new Control[] { dtpReceiptBeginDate, dtpReceiptBeginTime }, strT == "06" || strT == "07" || strT == "08");
+            EnableFields(new Control[] { txtOwnerName, txtMerchantNo, cmbIsTakeComm, txtRcptBeginCommision }, strT == "06");
+        }
+
+        private void EnableFields(Control[] fields, bool enabled)
+        {
+            foreach (Control field in fields)
+            {
+                field.Enabled = enabled;
+                if (!enabled && field is TextBox)
+                    field.Text = "";
+            }
+        }
+
+        /// <summary>
+        /// Fills the slip types the first time the list is opened. Types 1 to 3 copy one slip,
+        /// type 5 the acquirer's end-of-day slip.
+        /// </summary>
+        private void CmbPrintReportSlipType_Click(object sender, EventArgs e)
+        {
+            if (cmbPrintReportSlipType.Items.Count > 0)
+                return;
+            //ComboBox'ın Text ve Value'lu ifadelerine göre bilgi atanmıştır.
+            cmbPrintReportSlipType.DisplayMember = "Text";
+            cmbPrintReportSlipType.ValueMember = "Value";
+            cmbPrintReportSlipType.Items.Add(new ComboboxItem { Text = "1 - SALE SLIP", Value = "1" });
+            cmbPrintReportSlipType.Items.Add(new ComboboxItem { Text = "2 - VOID SLIP", Value = "2" });
+            cmbPrintReportSlipType.Items.Add(new ComboboxItem { Text = "3 - REFUND SLIP", Value = "3" });
+            cmbPrintReportSlipType.Items.Add(new ComboboxItem { Text = "5 - END OF DAY SLIP", Value = "5" });
+            cmbPrintReportSlipType.SelectedIndex = 0;
+        }
+
+        /// <summary>
+        /// The end-of-day slip (5) takes only the acquirer id; the single-slip types also take
+        /// the Z, receipt and EJ numbers.
+        /// </summary>
+        private void CmbPrintReportSlipType_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            ComboboxItem item = (ComboboxItem)cmbPrintReportSlipType.SelectedItem;
+            EnableFields(new Control[] { txtSlipCopy_ZNo, txtSlipCopy_FisNo, txtSlipCopy_EkuNo }, item.Value != "5");
         }
         private void BtnFreePrintAddBatch_Click(object sender, EventArgs e)
         {
@@ -783,7 +903,7 @@ namespace PCPOSECR_TOOL
 
             u8ReqDataFmt.BatchItemCnt = nItemNum;
             u8ReqDataFmt.strBatchTranItems = strBatchTranItem;
-            paygo.paygo_FreePrintDoBatchTran_ToDevice(u8ReqDataFmt, ref u8RspDataFmt);
+            paygo.quadanex_FreePrintDoBatchTran_ToDevice(u8ReqDataFmt, ref u8RspDataFmt);
 
 
 
@@ -832,7 +952,7 @@ namespace PCPOSECR_TOOL
 
 
 
-            paygo.paygo_NonTaxItem_ToDevice(u8ReqDataFmt, ref u8RspDataFmt);
+            paygo.quadanex_NonTaxItem_ToDevice(u8ReqDataFmt, ref u8RspDataFmt);
 
             DisplayCommandName(rtbDisplay, paygo.TranPrms.rspMem.ResponsedTag);
 
@@ -852,7 +972,7 @@ namespace PCPOSECR_TOOL
             u8ReqDataFmt.ExcRate = txtSetExchangeExcRate.Text;
             u8ReqDataFmt.CurrencyIndex = cmbSetExchangeCurrencyIndex.Text;
 
-            paygo.paygo_SetExchange_ToDevice(u8ReqDataFmt, ref u8RspDataFmt);
+            paygo.quadanex_SetExchange_ToDevice(u8ReqDataFmt, ref u8RspDataFmt);
 
             DisplayCommandName(rtbDisplay, paygo.TranPrms.rspMem.ResponsedTag);
 
@@ -860,6 +980,45 @@ namespace PCPOSECR_TOOL
             DisplayMember(rtbDisplay, "DocumentStatus", u8RspDataFmt.TranStatus);
         }
         private void TxtSetExchangeExcRate_KeyPress(object sender, KeyPressEventArgs e) { if (!Char.IsDigit(e.KeyChar) && !Char.IsControl(e.KeyChar)) e.Handled = true; }
+
+        //Amounts, prices, quantities and ids: digits only
+        private void TxtDoPaymentAmount_KeyPress(object sender, KeyPressEventArgs e) { if (!Char.IsDigit(e.KeyChar) && !Char.IsControl(e.KeyChar)) e.Handled = true; }
+        private void TxtDoTranAmount_KeyPress(object sender, KeyPressEventArgs e) { if (!Char.IsDigit(e.KeyChar) && !Char.IsControl(e.KeyChar)) e.Handled = true; }
+        private void TxtDoTranBarcode_KeyPress(object sender, KeyPressEventArgs e) { if (!Char.IsDigit(e.KeyChar) && !Char.IsControl(e.KeyChar)) e.Handled = true; }
+        private void TxtDoTranNonTaxId_KeyPress(object sender, KeyPressEventArgs e) { if (!Char.IsDigit(e.KeyChar) && !Char.IsControl(e.KeyChar)) e.Handled = true; }
+        private void TxtDoTranQuantity_KeyPress(object sender, KeyPressEventArgs e) { if (!Char.IsDigit(e.KeyChar) && !Char.IsControl(e.KeyChar)) e.Handled = true; }
+        private void TxtDoTranRate_KeyPress(object sender, KeyPressEventArgs e) { if (!Char.IsDigit(e.KeyChar) && !Char.IsControl(e.KeyChar)) e.Handled = true; }
+        private void TxtDoTranTranId_KeyPress(object sender, KeyPressEventArgs e) { if (!Char.IsDigit(e.KeyChar) && !Char.IsControl(e.KeyChar)) e.Handled = true; }
+        private void TxtPluNo_KeyPress(object sender, KeyPressEventArgs e) { if (!Char.IsDigit(e.KeyChar) && !Char.IsControl(e.KeyChar)) e.Handled = true; }
+        private void TxtSetPLUAmount_KeyPress(object sender, KeyPressEventArgs e) { if (!Char.IsDigit(e.KeyChar) && !Char.IsControl(e.KeyChar)) e.Handled = true; }
+        private void TxtSetPLUGroupNo_KeyPress(object sender, KeyPressEventArgs e) { if (!Char.IsDigit(e.KeyChar) && !Char.IsControl(e.KeyChar)) e.Handled = true; }
+        private void TxtSetPLUStockPiece_KeyPress(object sender, KeyPressEventArgs e) { if (!Char.IsDigit(e.KeyChar) && !Char.IsControl(e.KeyChar)) e.Handled = true; }
+        private void TxtSetDepUnitAmt_KeyPress(object sender, KeyPressEventArgs e) { if (!Char.IsDigit(e.KeyChar) && !Char.IsControl(e.KeyChar)) e.Handled = true; }
+        private void TxtSetDepLimitAmt_KeyPress(object sender, KeyPressEventArgs e) { if (!Char.IsDigit(e.KeyChar) && !Char.IsControl(e.KeyChar)) e.Handled = true; }
+        private void TxtSetGroupNo_KeyPress(object sender, KeyPressEventArgs e) { if (!Char.IsDigit(e.KeyChar) && !Char.IsControl(e.KeyChar)) e.Handled = true; }
+
+        //Z, receipt and PLU numbers of the inquiries and reports: digits and punctuation, as the other report boxes
+        private void TxtReceiptInqZ_KeyPress(object sender, KeyPressEventArgs e) { if (!Char.IsDigit(e.KeyChar) && !Char.IsControl(e.KeyChar) && !Char.IsPunctuation(e.KeyChar)) e.Handled = true; }
+        private void TxtReceiptInqR_KeyPress(object sender, KeyPressEventArgs e) { if (!Char.IsDigit(e.KeyChar) && !Char.IsControl(e.KeyChar) && !Char.IsPunctuation(e.KeyChar)) e.Handled = true; }
+        private void TxtGetPLUListPLU1_KeyPress(object sender, KeyPressEventArgs e) { if (!Char.IsDigit(e.KeyChar) && !Char.IsControl(e.KeyChar) && !Char.IsPunctuation(e.KeyChar)) e.Handled = true; }
+        private void TxtGetPLUListPLU2_KeyPress(object sender, KeyPressEventArgs e) { if (!Char.IsDigit(e.KeyChar) && !Char.IsControl(e.KeyChar) && !Char.IsPunctuation(e.KeyChar)) e.Handled = true; }
+        private void TxtXPLUSaleP1_KeyPress(object sender, KeyPressEventArgs e) { if (!Char.IsDigit(e.KeyChar) && !Char.IsControl(e.KeyChar) && !Char.IsPunctuation(e.KeyChar)) e.Handled = true; }
+        private void TxtXPLUSaleP2_KeyPress(object sender, KeyPressEventArgs e) { if (!Char.IsDigit(e.KeyChar) && !Char.IsControl(e.KeyChar) && !Char.IsPunctuation(e.KeyChar)) e.Handled = true; }
+        private void TxtXPLUPgmP1_KeyPress(object sender, KeyPressEventArgs e) { if (!Char.IsDigit(e.KeyChar) && !Char.IsControl(e.KeyChar) && !Char.IsPunctuation(e.KeyChar)) e.Handled = true; }
+        private void TxtXPLUPgmP2_KeyPress(object sender, KeyPressEventArgs e) { if (!Char.IsDigit(e.KeyChar) && !Char.IsControl(e.KeyChar) && !Char.IsPunctuation(e.KeyChar)) e.Handled = true; }
+        private void TxtZPLUSaleP1_KeyPress(object sender, KeyPressEventArgs e) { if (!Char.IsDigit(e.KeyChar) && !Char.IsControl(e.KeyChar) && !Char.IsPunctuation(e.KeyChar)) e.Handled = true; }
+        private void TxtZPLUSaleP2_KeyPress(object sender, KeyPressEventArgs e) { if (!Char.IsDigit(e.KeyChar) && !Char.IsControl(e.KeyChar) && !Char.IsPunctuation(e.KeyChar)) e.Handled = true; }
+        private void TxtPeriodicZT_RCpyStartZ_KeyPress(object sender, KeyPressEventArgs e) { if (!Char.IsDigit(e.KeyChar) && !Char.IsControl(e.KeyChar) && !Char.IsPunctuation(e.KeyChar)) e.Handled = true; }
+        private void TxtPeriodicZT_RCpyFinishZ_KeyPress(object sender, KeyPressEventArgs e) { if (!Char.IsDigit(e.KeyChar) && !Char.IsControl(e.KeyChar) && !Char.IsPunctuation(e.KeyChar)) e.Handled = true; }
+        private void TxtReceiptDetailZR_StartZ_KeyPress(object sender, KeyPressEventArgs e) { if (!Char.IsDigit(e.KeyChar) && !Char.IsControl(e.KeyChar) && !Char.IsPunctuation(e.KeyChar)) e.Handled = true; }
+        private void TxtReceiptDetailZR_StartR_KeyPress(object sender, KeyPressEventArgs e) { if (!Char.IsDigit(e.KeyChar) && !Char.IsControl(e.KeyChar) && !Char.IsPunctuation(e.KeyChar)) e.Handled = true; }
+        private void TxtReceiptDetailZR_FinishZ_KeyPress(object sender, KeyPressEventArgs e) { if (!Char.IsDigit(e.KeyChar) && !Char.IsControl(e.KeyChar) && !Char.IsPunctuation(e.KeyChar)) e.Handled = true; }
+        private void TxtReceiptDetailZR_FinishR_KeyPress(object sender, KeyPressEventArgs e) { if (!Char.IsDigit(e.KeyChar) && !Char.IsControl(e.KeyChar) && !Char.IsPunctuation(e.KeyChar)) e.Handled = true; }
+        private void TxtFMReport_ZDetail_Z1_KeyPress(object sender, KeyPressEventArgs e) { if (!Char.IsDigit(e.KeyChar) && !Char.IsControl(e.KeyChar) && !Char.IsPunctuation(e.KeyChar)) e.Handled = true; }
+        private void TxtFMReport_ZDetail_Z2_KeyPress(object sender, KeyPressEventArgs e) { if (!Char.IsDigit(e.KeyChar) && !Char.IsControl(e.KeyChar) && !Char.IsPunctuation(e.KeyChar)) e.Handled = true; }
+        private void TxtFMReport_ZSummry_Z1_KeyPress(object sender, KeyPressEventArgs e) { if (!Char.IsDigit(e.KeyChar) && !Char.IsControl(e.KeyChar) && !Char.IsPunctuation(e.KeyChar)) e.Handled = true; }
+        private void TxtFMReport_ZSummry_Z2_KeyPress(object sender, KeyPressEventArgs e) { if (!Char.IsDigit(e.KeyChar) && !Char.IsControl(e.KeyChar) && !Char.IsPunctuation(e.KeyChar)) e.Handled = true; }
+        private void TxtFMReport_Sale_KeyPress(object sender, KeyPressEventArgs e) { if (!Char.IsDigit(e.KeyChar) && !Char.IsControl(e.KeyChar) && !Char.IsPunctuation(e.KeyChar)) e.Handled = true; }
 
         /* -------------------------------------------------------------------------- */
         /* ~Event~ Handling */

@@ -13,18 +13,6 @@ namespace PCPOSECR_TOOL
     public partial class Form1 : System.Windows.Forms.Form
     {
         /// <summary>
-        /// A single BRIMEBEX instance is kept for the life of the form. Both display methods read
-        /// its g_bAsync flag before writing anything.
-        /// </summary>
-        BRIMEBEX.BRIMEBEX paygo = new BRIMEBEX.BRIMEBEX();
-
-        /// <summary>
-        /// This stays null unless components are added to the container. Dispose checks for null
-        /// before using it.
-        /// </summary>
-        private System.ComponentModel.IContainer components = null;
-
-        /// <summary>
         /// Writes one header line naming the command. The request and response tags of the same
         /// command share one case, so both show the same label.
         /// </summary>

@@ -1123,7 +1123,7 @@ namespace PCPOSECR_TOOL
             this.txtRcptBeginCommision.Name = "txtRcptBeginCommision";
             this.txtRcptBeginCommision.Size = new System.Drawing.Size(154, 20);
             this.txtRcptBeginCommision.TabIndex = 130;
-            this.txtRcptBeginCommision.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.TxtRcptBeginCommision_KeyPress_1);
+            this.txtRcptBeginCommision.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtRcptBeginCommision_KeyPress);
             // 
             // label77
             // 

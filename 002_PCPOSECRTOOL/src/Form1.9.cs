@@ -38,7 +38,7 @@ namespace PCPOSECR_TOOL
             //
             // txtRcptBegin_Amount
             //
-            this.txtRcptBegin_Amount.Location = new System.Drawing.Point(205, 262); this.txtRcptBegin_Amount.MaxLength = 12; this.txtRcptBegin_Amount.Name = "txtRcptBegin_Amount"; this.txtRcptBegin_Amount.Size = new System.Drawing.Size(154, 20); this.txtRcptBegin_Amount.TabIndex = 122; this.txtRcptBegin_Amount.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.TxtRcptBegin_Amount_KeyPress_1);
+            this.txtRcptBegin_Amount.Location = new System.Drawing.Point(205, 262); this.txtRcptBegin_Amount.MaxLength = 12; this.txtRcptBegin_Amount.Name = "txtRcptBegin_Amount"; this.txtRcptBegin_Amount.Size = new System.Drawing.Size(154, 20); this.txtRcptBegin_Amount.TabIndex = 122; this.txtRcptBegin_Amount.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtRcptBegin_Amount_KeyPress);
             //
             // txtRcptBegin_Title
             //
@@ -74,7 +74,7 @@ namespace PCPOSECR_TOOL
             //
             // txtVkn
             //
-            this.txtVkn.Location = new System.Drawing.Point(205, 59); this.txtVkn.MaxLength = 12; this.txtVkn.Name = "txtVkn"; this.txtVkn.Size = new System.Drawing.Size(154, 20); this.txtVkn.TabIndex = 111; this.txtVkn.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.TxtVkn_KeyPress_1);
+            this.txtVkn.Location = new System.Drawing.Point(205, 59); this.txtVkn.MaxLength = 12; this.txtVkn.Name = "txtVkn"; this.txtVkn.Size = new System.Drawing.Size(154, 20); this.txtVkn.TabIndex = 111; this.txtVkn.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtVkn_KeyPress);
             //
             // label69
             //

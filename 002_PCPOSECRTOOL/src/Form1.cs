@@ -1,6 +1,7 @@
 using System;
 using System.Management;
 using System.Windows.Forms;
+using BRIMEBEX;
 
 namespace PCPOSECR_TOOL
 {

@@ -1,0 +1,73 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using PCPOSECR_TOOL;
+
+namespace EcrTests
+{
+    /// <summary>
+    /// The program started as Program.Main starts it, on a thread of its own, with its API on
+    /// localhost:8080. A test reaches the form's controls and handlers as the API routes do.
+    /// </summary>
+    public sealed class App : IDisposable
+    {
+        public static readonly string ConfigPath = Path.Combine(Device.Dir, "PCPOSOKC.cfg");
+        public readonly Form1 Form;
+        private readonly Thread thread;
+
+        public App()
+        {
+            MethodInfo main = typeof(Form1).Assembly.GetType("PCPOSECR_TOOL.Program").GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic);
+            thread = new Thread(() => main.Invoke(null, null)) { IsBackground = true };
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            for (int i = 0; i < 200 && !Log.Contains("API Server: http://localhost:8080/ - AKTIF"); i++)
+                Thread.Sleep(100);
+            Form = Application.OpenForms.OfType<Form1>().Single();
+        }
+
+        public string Log
+        {
+            get
+            {
+                Form1 form = Application.OpenForms.OfType<Form1>().SingleOrDefault();
+                return form == null || !form.IsHandleCreated ? "" : (string)form.Invoke((Func<string>)(() => Get<RichTextBox>("rtbDisplay").Text));
+            }
+        }
+
+        /// <summary>A control or field of the form, by its name.</summary>
+        public T Get<T>(string name)
+        {
+            return (T)typeof(Form1).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(Application.OpenForms.OfType<Form1>().Single());
+        }
+
+        /// <summary>Runs code on the form's thread, as the API routes do.</summary>
+        public void Run(Action action)
+        {
+            Form.Invoke(action);
+        }
+
+        /// <summary>Presses a handler of the form, such as "BtnEcho_Click", on the form's thread.</summary>
+        public void Press(string handler)
+        {
+            Run(() => typeof(Form1).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Form, new object[] { null, null }));
+        }
+
+        public static string Http(string path, string body = null)
+        {
+            using (var client = new WebClient { Encoding = Encoding.UTF8 })
+                return body == null ? client.DownloadString("http://localhost:8080" + path) : client.UploadString("http://localhost:8080" + path, body);
+        }
+
+        public void Dispose()
+        {
+            Run(Form.Close);
+            thread.Join(10000);
+        }
+    }
+}
