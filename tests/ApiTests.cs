@@ -1,0 +1,165 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Threading;
+using Xunit;
+
+namespace EcrTests
+{
+    /// <summary>
+    /// Each route of the API, called over HTTP on the running program, against the device
+    /// stand-in on a free port.
+    /// </summary>
+    public class ApiTests : IDisposable
+    {
+        private readonly Device device = new Device();
+        private readonly App app;
+
+        public ApiTests()
+        {
+            File.Delete(App.ConfigPath);
+            app = new App();
+        }
+
+        public void Dispose()
+        {
+            app.Dispose();
+            device.Dispose();
+            File.Delete(App.ConfigPath);
+        }
+
+        private string Connect()
+        {
+            return App.Http("/connect", "{\"type\":\"tcp\",\"ip\":\"127.0.0.1\",\"serverPort\":\"" + device.Port + "\"}");
+        }
+
+        private int DocumentStatus
+        {
+            get { return app.Get<BRIMEBEX.BRIMEBEX>("paygo").g_nDocumentStatus; }
+        }
+
+        [Fact]
+        public void StatusAndUnknownRoutes()
+        {
+            Assert.Contains("\"server\":\"running\"", App.Http("/"));
+            Assert.Contains("\"server\":\"running\"", App.Http("/status"));
+            Assert.Equal("{\"error\":\"GET endpoint bulunamadı: /nothing\"}", App.Http("/nothing"));
+            Assert.Equal("{\"error\":\"POST endpoint bulunamadı: /nothing\"}", App.Http("/nothing", "{}"));
+        }
+
+        [Fact]
+        public void ConnectsOverTcpPingsAndDisconnects()
+        {
+            Assert.Contains("\"statusCode\":\"1100\"", Connect());
+            Assert.Contains("ECRSN0000001", app.Log);
+
+            Assert.Contains("\"statusCode\":\"1200\"", App.Http("/ping"));
+            Assert.Contains("ST00000001", app.Log);
+
+            App.Http("/disconnect");
+            using (var dialogs = new Dialogs())
+            {
+                App.Http("/ping");
+                Assert.Contains("The communication is disconnected. Please reconnect the serial port or TCP/IP.", dialogs.Texts);
+            }
+            Assert.Single(device.Requests, l => l.StartsWith("REQ msgREQ_Ping"));
+        }
+
+        [Fact]
+        public void ConnectsOverSerial()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            using (Process socat = Process.Start("socat", "pty,raw,echo=0,link=" + dir + "/app pty,raw,echo=0,link=" + dir + "/device"))
+            {
+                for (int i = 0; i < 50 && !File.Exists(dir + "/device"); i++)
+                    Thread.Sleep(100);
+                using (var serialDevice = new Device("--serial", dir + "/device"))
+                {
+                    Assert.Contains("\"statusCode\":\"1100\"", App.Http("/connect", "{\"type\":\"serial\",\"port\":\"" + dir + "/app\"}"));
+                    Assert.Contains("ECRSN0000001", app.Log);
+                    Assert.Contains("\"statusCode\":\"1200\"", App.Http("/ping"));
+                    Assert.Single(serialDevice.Requests, l => l.StartsWith("REQ msgREQ_Ping"));
+                    App.Http("/disconnect");
+                }
+                socat.Kill();
+            }
+            Directory.Delete(dir, true);
+        }
+
+        [Fact]
+        public void CashierLogsInAndOut()
+        {
+            Connect();
+            Assert.Contains("\"statusCode\":\"2100\"", App.Http("/cashier/login", "{\"cashierId\":\"02\",\"password\":\"1234\"}"));
+            Assert.Contains("CashierId=02", device.Last("CashierLogin"));
+            Assert.Contains("CashierPwd=1234", device.Last("CashierLogin"));
+
+            using (var dialogs = new Dialogs())
+            {
+                App.Http("/cashier/login", "{\"cashierId\":\"03\",\"password\":\"\"}");
+                Assert.Contains("The request field cannot be empty!", dialogs.Texts);
+            }
+            Assert.Single(device.Requests, l => l.StartsWith("REQ msgREQ_CashierLogin"));
+
+            App.Http("/cashier/logout");
+            device.Last("CashierLogout");
+        }
+
+        [Fact]
+        public void SaleOfOneItemIsPaidAndClosed()
+        {
+            Connect();
+            string reply = App.Http("/sale", "{\"amount\":\"15.50\",\"itemName\":\"Çay\",\"paymentType\":\"01\",\"department\":\"02\"}");
+            Assert.Contains("\"totalAmount\":1550", reply);
+            Assert.Contains("\"statusCode\":\"2700\"", reply);
+            Assert.Contains("DepartmentId=02", device.Last("DoTran"));
+            Assert.Contains("UnitPrice=000000001550", device.Last("DoTran"));
+            Assert.Contains("Amount=000000001550", device.Last("DoPayment"));
+            Assert.Equal(1, DocumentStatus);
+        }
+
+        [Fact]
+        public void SaleOfAnItemListIsBatchedAndPaidByCard()
+        {
+            Connect();
+            string reply = App.Http("/sale", "{\"items\":[{\"name\":\"Su\",\"amount\":\"5.00\",\"quantity\":\"2\"},{\"name\":\"Ekmek\",\"amount\":\"7.25\",\"quantity\":\"1\",\"department\":\"03\"}],\"paymentType\":\"02\"}");
+            Assert.Contains("\"itemCount\":2", reply);
+            Assert.Contains("\"totalAmount\":1725", reply);
+            Assert.Contains("BatchItemsCount=2", device.Last("BatchTran"));
+            Assert.Contains("PaymentType=02", device.Last("DoPayment"));
+            Assert.Contains("Amount=000000001725", device.Last("DoPayment"));
+            Assert.Equal(1, DocumentStatus);
+        }
+
+        [Fact]
+        public void SaleLeftOpenIsPaidAndClosedLater()
+        {
+            Connect();
+            Assert.Contains("\"statusCode\":\"2400\"", App.Http("/sale", "{\"amount\":\"20\",\"itemName\":\"Kahve\",\"paymentType\":\"00\"}"));
+            Assert.DoesNotContain(device.Requests, l => l.StartsWith("REQ msgREQ_DoPayment"));
+            Assert.Equal(3, DocumentStatus);
+
+            Assert.Contains("\"statusCode\":\"2600\"", App.Http("/payment", "{\"amount\":\"20\",\"paymentType\":\"01\"}"));
+            Assert.Contains("000000000000", app.Log);
+            Assert.Equal(4, DocumentStatus);
+
+            Assert.Contains("\"statusCode\":\"2700\"", App.Http("/close", "{\"message\":\"Bye\"}"));
+            Assert.Equal(1, DocumentStatus);
+        }
+
+        [Fact]
+        public void ReportsReachTheDevice()
+        {
+            Connect();
+            App.Http("/xreport");
+            Assert.Contains("ReportType=100000", device.Last("PrintReport"));
+            Assert.Contains("REPORT 100000", app.Log);
+
+            App.Http("/zreport");
+            Assert.Contains("ReportType=200000", device.Last("PrintReport"));
+            App.Http("/ping");
+            Assert.Contains("ZNUM                : 0002", app.Log);
+        }
+    }
+}
