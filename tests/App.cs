@@ -58,6 +58,12 @@ namespace EcrTests
             Run(() => typeof(Form1).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Form, new object[] { null, null }));
         }
 
+        /// <summary>Sets a control's text, as a user types it or picks it from a list.</summary>
+        public void Set(string control, string text)
+        {
+            Run(() => Get<Control>(control).Text = text);
+        }
+
         public static string Http(string path, string body = null)
         {
             using (var client = new WebClient { Encoding = Encoding.UTF8 })
