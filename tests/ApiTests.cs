@@ -1,7 +1,5 @@
 using System;
-using System.Diagnostics;
 using System.IO;
-using System.Threading;
 using Xunit;
 
 namespace EcrTests
@@ -68,23 +66,15 @@ namespace EcrTests
         [Fact]
         public void ConnectsOverSerial()
         {
-            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            using (Process socat = Process.Start("socat", "pty,raw,echo=0,link=" + dir + "/app pty,raw,echo=0,link=" + dir + "/device"))
+            using (var pty = new PtyPair())
+            using (var serialDevice = new Device("--serial", pty.DeviceEnd))
             {
-                for (int i = 0; i < 50 && !File.Exists(dir + "/device"); i++)
-                    Thread.Sleep(100);
-                using (var serialDevice = new Device("--serial", dir + "/device"))
-                {
-                    Assert.Contains("\"statusCode\":\"1100\"", App.Http("/connect", "{\"type\":\"serial\",\"port\":\"" + dir + "/app\"}"));
-                    Assert.Contains("ECRSN0000001", app.Log);
-                    Assert.Contains("\"statusCode\":\"1200\"", App.Http("/ping"));
-                    Assert.Single(serialDevice.Requests, l => l.StartsWith("REQ msgREQ_Ping"));
-                    App.Http("/disconnect");
-                }
-                socat.Kill();
+                Assert.Contains("\"statusCode\":\"1100\"", App.Http("/connect", "{\"type\":\"serial\",\"port\":\"" + pty.AppEnd + "\"}"));
+                Assert.Contains("ECRSN0000001", app.Log);
+                Assert.Contains("\"statusCode\":\"1200\"", App.Http("/ping"));
+                Assert.Single(serialDevice.Requests, l => l.StartsWith("REQ msgREQ_Ping"));
+                App.Http("/disconnect");
             }
-            Directory.Delete(dir, true);
         }
 
         [Fact]

@@ -17,7 +17,7 @@ namespace EcrTests
     public sealed class App : IDisposable
     {
         public static readonly string ConfigPath = Path.Combine(Device.Dir, "PCPOSOKC.cfg");
-        public readonly Form1 Form;
+        public Form1 Form { get; private set; }
         private readonly Thread thread;
 
         public App()
@@ -26,24 +26,21 @@ namespace EcrTests
             thread = new Thread(() => main.Invoke(null, null)) { IsBackground = true };
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
+            for (int i = 0; i < 200 && (Form = Application.OpenForms.OfType<Form1>().SingleOrDefault()) == null; i++)
+                Thread.Sleep(100);
             for (int i = 0; i < 200 && !Log.Contains("API Server: http://localhost:8080/ - AKTIF"); i++)
                 Thread.Sleep(100);
-            Form = Application.OpenForms.OfType<Form1>().Single();
         }
 
         public string Log
         {
-            get
-            {
-                Form1 form = Application.OpenForms.OfType<Form1>().SingleOrDefault();
-                return form == null || !form.IsHandleCreated ? "" : (string)form.Invoke((Func<string>)(() => Get<RichTextBox>("rtbDisplay").Text));
-            }
+            get { return !Form.IsHandleCreated ? "" : (string)Form.Invoke((Func<string>)(() => Get<RichTextBox>("rtbDisplay").Text)); }
         }
 
         /// <summary>A control or field of the form, by its name.</summary>
         public T Get<T>(string name)
         {
-            return (T)typeof(Form1).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(Application.OpenForms.OfType<Form1>().Single());
+            return (T)typeof(Form1).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(Form);
         }
 
         /// <summary>Runs code on the form's thread, as the API routes do.</summary>

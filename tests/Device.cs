@@ -65,6 +65,33 @@ namespace EcrTests
     }
 
     /// <summary>
+    /// Two joined pseudo-terminals made by socat: the program opens one end as its serial port,
+    /// the device stand-in serves the other.
+    /// </summary>
+    public sealed class PtyPair : IDisposable
+    {
+        private readonly string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+        private readonly Process socat;
+        public string AppEnd { get { return dir + "/app"; } }
+        public string DeviceEnd { get { return dir + "/device"; } }
+
+        public PtyPair()
+        {
+            Directory.CreateDirectory(dir);
+            socat = Process.Start("socat", "pty,raw,echo=0,link=" + AppEnd + " pty,raw,echo=0,link=" + DeviceEnd);
+            for (int i = 0; i < 50 && !File.Exists(DeviceEnd); i++)
+                Thread.Sleep(100);
+        }
+
+        public void Dispose()
+        {
+            socat.Kill();
+            socat.Dispose();
+            Directory.Delete(dir, true);
+        }
+    }
+
+    /// <summary>
     /// Closes the library's modal message boxes from another thread, keeping their texts.
     /// </summary>
     public sealed class Dialogs : IDisposable

@@ -91,5 +91,58 @@ namespace EcrTests
             Assert.Contains("ZNum=0009", device.Last("ReceiptInq"));
             Assert.Contains("ReceiptNum=000001", device.Last("ReceiptInq"));
         }
+
+        [Fact]
+        public void AsyncModeWritesEachReplyWhenTheWorkerCompletes()
+        {
+            // As on a form's thread: the worker's completion comes back through this thread's
+            // message queue, which the waits pump. Mono sends every completion to one control
+            // made on the first thread that used Windows Forms; a program has one such thread,
+            // this test process many, so that control is made here.
+            System.Runtime.ExceptionServices.ExceptionDispatchInfo failure = null;
+            var marshal = typeof(System.Windows.Forms.WindowsFormsSynchronizationContext).GetField("invoke_control", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic);
+            object previous = marshal.GetValue(null);
+            var ui = new System.Threading.Thread(() =>
+            {
+                try
+                {
+                    var control = new System.Windows.Forms.Control();
+                    control.CreateControl();
+                    Assert.NotEqual(IntPtr.Zero, control.Handle);
+                    marshal.SetValue(null, control);
+                    System.Threading.SynchronizationContext.SetSynchronizationContext(new System.Windows.Forms.WindowsFormsSynchronizationContext());
+                    var async = new BRIMEBEX.BRIMEBEX(true);
+                    var echo = new EchoRspParams();
+                    Assert.Equal(-1, async.quadanex_OpenTcpIpAndGMP3Echo_ToDevice("", "127.0.0.1", device.Port, ref echo));
+                    Assert.True(WaitFor(() => async.rtbDisplay.Text.Contains("TERMSERIAL          : ECRSN0000001")), async.rtbDisplay.Text);
+                    Assert.Equal(1, async.g_nDocumentStatus);
+
+                    var ping = new PingRspParams();
+                    Assert.Equal(-1, async.quadanex_Ping_ToDevice(ref ping));
+                    Assert.True(WaitFor(() => async.rtbDisplay.Text.Contains("FISCALID            : ST00000001")), async.rtbDisplay.Text);
+                    Assert.Equal("1200", async.ReturnStatus);
+                    async.quadanex_CloseComm();
+                }
+                catch (Exception ex)
+                {
+                    failure = System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(ex);
+                }
+            });
+            ui.SetApartmentState(System.Threading.ApartmentState.STA);
+            ui.Start();
+            ui.Join();
+            marshal.SetValue(null, previous);
+            failure?.Throw();
+        }
+
+        private static bool WaitFor(Func<bool> condition)
+        {
+            for (int i = 0; i < 50 && !condition(); i++)
+            {
+                System.Windows.Forms.Application.DoEvents();
+                System.Threading.Thread.Sleep(100);
+            }
+            return condition();
+        }
     }
 }

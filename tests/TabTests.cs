@@ -76,6 +76,14 @@ namespace EcrTests
             app.Press("ButtonCashierLogout_Click");
             Assert.Contains("COMMAND             : Cashier Logout", app.Log);
 
+            app.Set("txtHeaderLine0", new string('X', 175));
+            using (var dialogs = new Dialogs())
+            {
+                app.Press("BtnSetHeader_Click");
+                Assert.Contains("The total length of the header text exceeds the limit.", dialogs.Texts);
+            }
+            Assert.Empty(device.Requests.Where(l => l.StartsWith("REQ msgREQ_SetHeader")));
+
             app.Set("txtHeaderLine0", "MY SHOP");
             app.Run(() => app.Get<CheckBox>("cbLine1").Checked = true);
             app.Press("BtnSetHeader_Click");
@@ -309,6 +317,13 @@ namespace EcrTests
             Assert.Contains("EcrMode=03", device.Last("ChangeEcrMode"));
             app.Press("ButtonPing_Click");
             Assert.Contains("ECRLOCATION         : Admin", app.Log);
+
+            using (var dialogs = new Dialogs())
+            {
+                app.Press("BtnReceiptInq_Click");
+                Assert.Contains("The request field cannot be empty!", dialogs.Texts);
+            }
+            Assert.Empty(device.Requests.Where(l => l.StartsWith("REQ msgREQ_ReceiptInq")));
 
             app.Press("BtnPowerOFF_Click");
             Assert.Contains("COMMAND             : Power Off", app.Log);
