@@ -56,8 +56,13 @@ namespace EcrTests
             return Requests.Last(l => l.StartsWith("REQ msgREQ_" + tag + " ") || l == "REQ msgREQ_" + tag);
         }
 
+        private bool disposed;
+
         public void Dispose()
         {
+            if (disposed)
+                return;
+            disposed = true;
             if (!process.HasExited)
                 process.Kill();
             process.Dispose();

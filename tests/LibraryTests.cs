@@ -31,6 +31,7 @@ namespace EcrTests
         {
             paygo.quadanex_SetDeviceInfo("VENDOR", "MODEL", "001009");
             Assert.Equal(0, Connect());
+            Assert.Contains("Connected To Remote Server at", paygo.rtbDisplay.Text);
             Assert.Equal("1100", paygo.ReturnStatus);
             Assert.Equal(1, paygo.g_nDocumentStatus);
             Assert.Contains("groupDF41.ExtDevVendorName=VENDOR", device.Last("GMP3Echo"));
@@ -93,6 +94,29 @@ namespace EcrTests
         }
 
         [Fact]
+        public void FailedOpenAndDeadLinkAreRefused()
+        {
+            var echo = new EchoRspParams();
+            var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            listener.Start();
+            string closedPort = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port.ToString();
+            listener.Stop();
+            Assert.Equal(-3, paygo.quadanex_OpenTcpIpAndGMP3Echo_ToDevice("", "127.0.0.1", closedPort, ref echo));
+            Assert.Contains("Unable To Connected Remote Server Return Code : -3", paygo.rtbDisplay.Text);
+            Assert.False(paygo.quadanex_isValidCommunicator());
+
+            Assert.Equal(0, Connect());
+            device.Dispose();
+            Assert.True(WaitFor(() => !paygo.quadanex_isValidCommunicator()));
+            var ping = new PingRspParams();
+            using (var dialogs = new Dialogs())
+            {
+                Assert.Equal(-3, paygo.quadanex_Ping_ToDevice(ref ping));
+                Assert.Contains("The communication is disconnected. Please reconnect the serial port or TCP/IP.", dialogs.Texts);
+            }
+        }
+
+        [Fact]
         public void AsyncModeWritesEachReplyWhenTheWorkerCompletes()
         {
             // As on a form's thread: the worker's completion comes back through this thread's
@@ -122,6 +146,7 @@ namespace EcrTests
                     Assert.True(WaitFor(() => async.rtbDisplay.Text.Contains("FISCALID            : ST00000001")), async.rtbDisplay.Text);
                     Assert.Equal("1200", async.ReturnStatus);
                     async.quadanex_CloseComm();
+                    Assert.Contains("Disconnected at", async.rtbDisplay.Text);
                 }
                 catch (Exception ex)
                 {

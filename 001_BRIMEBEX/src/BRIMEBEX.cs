@@ -22,7 +22,7 @@ namespace BRIMEBEX
         public int g_nDocumentStatus = 1; //1:idle, 2:voided, 3:after closed, 4: after balance, 5: fiscalization, 6:meal card 7:car park, 8:PayMent
         private TransmissionType _transType;
         public RichTextBox rtbDisplay = new RichTextBox();
-        public TranParams TranPrms;
+        public TranParams TranPrms = new TranParams { reqMem = new Members(), rspMem = new Members() };
 
         private string _protype;
         private string _fiyat;
@@ -55,10 +55,18 @@ namespace BRIMEBEX
             this._odeme_tipi = odeme_tipi;
 
         }
+        /// <summary>
+        /// Writes a connection message into rtbDisplay in the colour of its type. It runs on the
+        /// caller's thread, before any command of the connection is sent.
+        /// </summary>
         [STAThread]
         public void DisplayData(MessageType type, String msg)
         {
-
+            rtbDisplay.SelectedText = string.Empty;
+            rtbDisplay.SelectionFont = new Font(rtbDisplay.SelectionFont, FontStyle.Bold);
+            rtbDisplay.SelectionColor = MessageColor[(int)type];
+            rtbDisplay.AppendText(msg);
+            rtbDisplay.ScrollToCaret();
         }
 
         public void StartBackgroundWork()
