@@ -231,6 +231,8 @@ namespace EcrTests
             Assert.Contains("BatchItemsCount=1", sent);
             Assert.Contains("PaymentType=01", sent);
             Assert.Contains("COMMAND             : Print Receipt", app.Log);
+            Assert.Contains("RECEIPTUNIQUENUMBER : ST000000010001000001", app.Log);
+            Assert.Contains("AMOUNT              : 000000000450", app.Log);
             Assert.Contains("REMAINAMOUNT        : 000000000000", app.Log);
             Assert.Equal(1, DocumentStatus);
         }

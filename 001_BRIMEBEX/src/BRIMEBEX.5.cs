@@ -384,11 +384,10 @@ namespace BRIMEBEX
                 printReceiptRspPrms.ReceiptNum = TranPrms.rspMem.ReceiptNum;
             }
 
-            // This block and the next both write Amount. When the reply holds both values, the one
-            // copied last is what the caller sees.
+            // The unique receipt number is converted like the open-document reply's.
             if (TranPrms.rspMem.ReceiptUniqueNumber != null && TranPrms.rspMem.ReceiptUniqueNumber != "")
             {
-                printReceiptRspPrms.Amount = Utils.StringToISO_8859_9Str(TranPrms.rspMem.ReceiptUniqueNumber);
+                printReceiptRspPrms.ReceiptUniqueNumber = Utils.StringToISO_8859_9Str(TranPrms.rspMem.ReceiptUniqueNumber);
             }
 
             if (TranPrms.rspMem.Amount != null && TranPrms.rspMem.Amount != "")
