@@ -278,7 +278,6 @@ namespace EcrDevice
                     if (doc.Type != "07")
                         throw new Refused(5);
                     doc.Lines.Add(new Line { Text = "PARKING " + Need(q, "PlateNO"), Amount = Money(q, "Amount"), IsSale = true });
-                    q["PaymentType"] = Need(q, "PaymentType");
                     Pay(q, r);
                     Close(new Dictionary<string, string>(), r);
                     break;
