@@ -1,5 +1,3 @@
-using System;
-using System.IO;
 using Xunit;
 
 namespace EcrTests
@@ -8,32 +6,11 @@ namespace EcrTests
     /// Each route of the API, called over HTTP on the running program, against the device
     /// stand-in on a free port.
     /// </summary>
-    public class ApiTests : IDisposable
+    public class ApiTests : AppTest
     {
-        private readonly Device device = new Device();
-        private readonly App app;
-
-        public ApiTests()
-        {
-            File.Delete(App.ConfigPath);
-            app = new App();
-        }
-
-        public void Dispose()
-        {
-            app.Dispose();
-            device.Dispose();
-            File.Delete(App.ConfigPath);
-        }
-
         private string Connect()
         {
             return App.Http("/connect", "{\"type\":\"tcp\",\"ip\":\"127.0.0.1\",\"serverPort\":\"" + device.Port + "\"}");
-        }
-
-        private int DocumentStatus
-        {
-            get { return app.Get<BRIMEBEX.BRIMEBEX>("paygo").g_nDocumentStatus; }
         }
 
         [Fact]

@@ -73,4 +73,31 @@ namespace EcrTests
             thread.Join(10000);
         }
     }
+
+    /// <summary>
+    /// The program and a device stand-in for one test; the settings a test saves are removed.
+    /// </summary>
+    public abstract class AppTest : IDisposable
+    {
+        protected readonly Device device = new Device();
+        protected readonly App app;
+
+        protected AppTest()
+        {
+            File.Delete(App.ConfigPath);
+            app = new App();
+        }
+
+        public void Dispose()
+        {
+            app.Dispose();
+            device.Dispose();
+            File.Delete(App.ConfigPath);
+        }
+
+        protected int DocumentStatus
+        {
+            get { return app.Get<BRIMEBEX.BRIMEBEX>("paygo").g_nDocumentStatus; }
+        }
+    }
 }

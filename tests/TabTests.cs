@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -10,30 +9,13 @@ namespace EcrTests
     /// The commands behind the hidden tabs, each through its own handler on the running program,
     /// with the controls set as a user sets them, against the device stand-in.
     /// </summary>
-    public class TabTests : IDisposable
+    public class TabTests : AppTest
     {
-        private readonly Device device = new Device();
-        private readonly App app;
-
         public TabTests()
         {
-            File.Delete(App.ConfigPath);
-            app = new App();
             app.Set("IpTxtBox", "127.0.0.1");
             app.Set("txtServerPort", device.Port);
             app.Press("BtnConnect_Click");
-        }
-
-        public void Dispose()
-        {
-            app.Dispose();
-            device.Dispose();
-            File.Delete(App.ConfigPath);
-        }
-
-        private int DocumentStatus
-        {
-            get { return app.Get<BRIMEBEX.BRIMEBEX>("paygo").g_nDocumentStatus; }
         }
 
         private void Select(string combo, int index)
