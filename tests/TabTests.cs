@@ -36,6 +36,8 @@ namespace EcrTests
             app.Press("BtnEcho_Click");
             Assert.Contains("TERMSERIAL          : ECRSN0000001", app.Log);
             Assert.Contains("ExtDevVendorName=NewLand", device.Last("GMP3Echo"));
+            Assert.Contains("ERRRESPCODE EXPL.   : Success", app.Log);
+            Assert.DoesNotContain("timed out", app.Log);
 
             app.Press("BtnPair_Click");
             Assert.Contains("COMMAND             : Pairing", app.Log);

@@ -203,6 +203,7 @@ namespace EcrDevice
                     r["groupDF41.ExtDevModel"] = Get(q, "groupDF41.ExtDevModel");
                     r["groupDF6F.VersionInfo"] = AppVersion;
                     r["groupDF6F.status"] = "0";
+                    r["groupDF6F.ErrRespCode"] = "0";
                     if (command == "GMP3Pair")
                     {
                         r["groupDF6F.ExtDevIndex"] = "01";
