@@ -3,6 +3,9 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -29,14 +32,25 @@ namespace EcrTests
                 UseShellExecute = false,
                 RedirectStandardOutput = true,
             });
-            string first = process.StandardOutput.ReadLine();
+            StreamReader output = process.StandardOutput;
+            string first = output.ReadLine();
             Port = first.Substring(first.LastIndexOf(':') + 1);
             new Thread(() =>
             {
-                string line;
-                while ((line = process.StandardOutput.ReadLine()) != null)
-                    lock (lines)
-                        lines.Add(line);
+                try
+                {
+                    string line;
+                    while ((line = output.ReadLine()) != null)
+                        lock (lines)
+                            lines.Add(line);
+                }
+                catch (ObjectDisposedException)
+                {
+                    // Disposed while its output was read.
+                }
+                catch (IOException)
+                {
+                }
             }) { IsBackground = true }.Start();
         }
 
@@ -66,6 +80,55 @@ namespace EcrTests
             if (!process.HasExited)
                 process.Kill();
             process.Dispose();
+        }
+    }
+
+    /// <summary>
+    /// A device that answers every request with one fixed reply line, for replies the stand-in
+    /// never gives. Fields are "Name=HEX" as on the link: "InternalErrNum=" is an empty error
+    /// number, "InternalErrNum=30" is "0".
+    /// </summary>
+    public sealed class FixedReplyDevice : IDisposable
+    {
+        private readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        public readonly string Port;
+
+        public FixedReplyDevice(string reply)
+        {
+            listener.Start();
+            Port = ((IPEndPoint)listener.LocalEndpoint).Port.ToString();
+            byte[] line = Encoding.ASCII.GetBytes(reply + "\n");
+            new Thread(() =>
+            {
+                try
+                {
+                    while (true)
+                    {
+                        TcpClient client = listener.AcceptTcpClient();
+                        new Thread(() =>
+                        {
+                            try
+                            {
+                                using (client)
+                                using (var reader = new StreamReader(client.GetStream()))
+                                    while (reader.ReadLine() != null)
+                                        client.GetStream().Write(line, 0, line.Length);
+                            }
+                            catch (IOException)
+                            {
+                            }
+                        }) { IsBackground = true }.Start();
+                    }
+                }
+                catch (SocketException)
+                {
+                }
+            }) { IsBackground = true }.Start();
+        }
+
+        public void Dispose()
+        {
+            listener.Stop();
         }
     }
 

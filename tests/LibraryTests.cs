@@ -1,4 +1,5 @@
 using System;
+using PCPOSOKC;
 using Xunit;
 using static BRIMEBEX.BRIMEBEX;
 
@@ -66,6 +67,16 @@ namespace EcrTests
             var close = new CloseDocumentRspParams();
             paygo.quadanex_CloseDocument_ToDevice(new FreeTextReqParams { FreeText_Format = "01", FreeText_Duzen = "01", FreeText_Msg = "Thanks" }, ref close);
             Assert.Equal(new[] { "2700", "1" }, new[] { paygo.ReturnStatus, paygo.g_nDocumentStatus.ToString() });
+        }
+
+        [Fact]
+        public void ReplyIsShownWholeInTheCallersBox()
+        {
+            // A pairing reply with an empty error number.
+            var reply = new TranParams { ReqTag = Tags.msgREQ_GMP3Pair, reqMem = new Members(), rspMem = new Members { ResponsedTag = Tags.msgRSP_GMP3Pair, InternalErrNum = "" }, rtbTranResult = new System.Windows.Forms.RichTextBox() };
+            paygo.DisplayAllTagMembers(reply);
+            Assert.StartsWith("COMMAND             : Pairing", reply.rtbTranResult.Text);
+            Assert.DoesNotContain("Pairing", paygo.rtbDisplay.Text);
         }
 
         [Fact]
@@ -143,10 +154,29 @@ namespace EcrTests
 
                     var ping = new PingRspParams();
                     Assert.Equal(-1, async.quadanex_Ping_ToDevice(ref ping));
+                    // A command issued after the ping's reply came in, before its completion ran on
+                    // this thread, is refused, and the ping's reply stays its own.
+                    System.Threading.Thread.Sleep(500);
+                    var vat = new GetVatRatesRspParams();
+                    Assert.Equal(-4, async.quadanex_GetVatRates_ToDevice(ref vat));
                     Assert.True(WaitFor(() => async.rtbDisplay.Text.Contains("FISCALID            : ST00000001")), async.rtbDisplay.Text);
                     Assert.Equal("1200", async.ReturnStatus);
                     async.quadanex_CloseComm();
                     Assert.Contains("Disconnected at", async.rtbDisplay.Text);
+
+                    // A card payment answered as an info inquiry with an empty error number; the
+                    // reply's document status 3 lets the payment go.
+                    using (var odd = new FixedReplyDevice("msgREQ_InfoInquiry\tInternalErrNum=\tTranStatus=33"))
+                    {
+                        async.quadanex_OpenTcpIpAndGMP3Echo_ToDevice("", "127.0.0.1", odd.Port, ref echo);
+                        Assert.True(WaitFor(() => async.g_nDocumentStatus == 3));
+                        async.ReturnStatus = "";
+                        var payment = new DoPaymentRspParams();
+                        Assert.Equal(-1, async.quadanex_DoPayment_ToDevice(new DoPaymentReqParams { PaymentType = "02 - Credit Card", Amount = "100", CurrencyIndex = "", ExcRate = "", CurrencyFlag_value = "0" }, ref payment));
+                        Assert.True(WaitFor(() => async.ReturnStatus != ""));
+                        Assert.Equal(0, async.g_nCmdProcessing);
+                        async.quadanex_CloseComm();
+                    }
                 }
                 catch (Exception ex)
                 {

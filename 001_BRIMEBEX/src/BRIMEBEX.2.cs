@@ -806,9 +806,9 @@ namespace BRIMEBEX
             // FreeText is built as two characters of format, two characters of layout, then the
             // message length as two lowercase hex digits, followed by the message as hex. For
             // example, a message "AB" gives format + layout + "02" + the hex of its UTF-8 bytes.
-            // The length counts .NET characters, not UTF-8 bytes, so the two can differ for
-            // non-ASCII text. It takes two hex digits only while the length is under 256.
-            TranPrms.reqMem.FreeText = FreeText_Format.Substring(0, 2) + FreeText_Duzen.Substring(0, 2) + string.Format("{0:x2}", FreeText_Msg.Length);
+            // The length counts those UTF-8 bytes. It takes two hex digits only while the length
+            // is under 256.
+            TranPrms.reqMem.FreeText = FreeText_Format.Substring(0, 2) + FreeText_Duzen.Substring(0, 2) + string.Format("{0:x2}", System.Text.Encoding.UTF8.GetByteCount(FreeText_Msg));
             if (FreeText_Msg.Length > 0)
             {
                 System.Text.UTF8Encoding utf = new System.Text.UTF8Encoding();
@@ -850,9 +850,9 @@ namespace BRIMEBEX
             }
 
             // Uses the same FreeText layout as the receipt and drawer requests: format(2) +
-            // layout(2) + message length as two hex digits + UTF-8 hex. Substring(0, 2) throws
+            // layout(2) + UTF-8 byte length as two hex digits + UTF-8 hex. Substring(0, 2) throws
             // when the format or layout string is shorter than two characters.
-            TranPrms.reqMem.FreeText = FreeText_Format.Substring(0, 2) + FreeText_Duzen.Substring(0, 2) + string.Format("{0:x2}", FreeText_Msg.Length);
+            TranPrms.reqMem.FreeText = FreeText_Format.Substring(0, 2) + FreeText_Duzen.Substring(0, 2) + string.Format("{0:x2}", System.Text.Encoding.UTF8.GetByteCount(FreeText_Msg));
             if (FreeText_Msg.Length > 0)
             {
                 System.Text.UTF8Encoding utf = new System.Text.UTF8Encoding();
@@ -950,7 +950,7 @@ namespace BRIMEBEX
 
             // Uses the same FreeText layout as the close-document request. An empty message still
             // sends the six-character header, ending in "00".
-            TranPrms.reqMem.FreeText = FreeText_Format.Substring(0, 2) + FreeText_Duzen.Substring(0, 2) + string.Format("{0:x2}", FreeText_Msg.Length);
+            TranPrms.reqMem.FreeText = FreeText_Format.Substring(0, 2) + FreeText_Duzen.Substring(0, 2) + string.Format("{0:x2}", System.Text.Encoding.UTF8.GetByteCount(FreeText_Msg));
             if (FreeText_Msg.Length > 0)
             {
                 System.Text.UTF8Encoding utf = new System.Text.UTF8Encoding();

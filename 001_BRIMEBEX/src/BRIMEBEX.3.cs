@@ -24,9 +24,8 @@ namespace BRIMEBEX
 
                 // Each command, request or response tag alike, maps to a two-character prefix so
                 // the caller can tell which command a status belongs to. Several commands share a
-                // prefix: echo and GetReceiptTot both use "11", PowerOFF and GetUniqueId both use
-                // "45", AccountEnd and AccountInfo both use "47". Such statuses cannot be told
-                // apart by prefix alone.
+                // prefix: echo and GetReceiptTot both use "11", AccountEnd and AccountInfo both use
+                // "47". Such statuses cannot be told apart by prefix alone.
                 switch (nTag)
                 {
                     case Tags.msgREQ_GMP3Echo:
@@ -159,7 +158,7 @@ namespace BRIMEBEX
                         break;
                     case Tags.msgREQ_GetUniqueId:
                     case Tags.msgRSP_GetUniqueId:
-                        messageBase = "45";
+                        messageBase = "46";
                         break;
                     case Tags.msgREQ_AccountEnd:
                     case Tags.msgRSP_AccountEnd:

@@ -275,17 +275,17 @@ namespace BRIMEBEX
             TranPrms.rtbTranResult.Font = new Font("Courier New", 9, FontStyle.Bold);
 
             // Command Name (Tag)
-            DisplayCommandName(rtbDisplay, TranPrms.rspMem.ResponsedTag);
+            DisplayCommandName(TranPrms.rtbTranResult, TranPrms.rspMem.ResponsedTag);
 
             // Return Code
             FormatReturnCode(TranPrms.rspMem.ResponsedTag);
 
             // Display DF11 (InternalErrNum) if exist
-            if (TranPrms.rspMem.groupDF6F.ErrRespCode == null)
+            if (TranPrms.rspMem.groupDF6F.ErrRespCode == null && TranPrms.rspMem.InternalErrNum != "")
             {
-                // Runs only when the DF6F group has no ErrRespCode. Convert.ToInt32 of a null
-                // string gives 0, but a non-numeric string throws. For example, "17" prints as "17
-                // [0x11]".
+                // Runs only when the DF6F group has no ErrRespCode and the error number is not
+                // empty. Convert.ToInt32 of a null string gives 0, but a non-numeric string throws.
+                // For example, "17" prints as "17 [0x11]".
                 DisplayMember(TranPrms.rtbTranResult, "InternalErrNum", TranPrms.rspMem.InternalErrNum + " " + String.Format("[0x{0:X2}]", Convert.ToInt32(TranPrms.rspMem.InternalErrNum)));
             }
             // Written whether or not the line above ran, using ReturnStatus as set by
@@ -428,7 +428,7 @@ namespace BRIMEBEX
         private int Display_GMP3Echo_Members(TranParams TranPrms)
         {
             // Display DF11 (InternalErrNum) if exist
-            if (TranPrms.rspMem.groupDF6F.ErrRespCode == null)
+            if (TranPrms.rspMem.groupDF6F.ErrRespCode == null && TranPrms.rspMem.InternalErrNum != "")
             {
                 // This repeats the check in DisplayAllTagMembers, so for an echo reply with no
                 // ErrRespCode the InternalErrNum line shows up again.

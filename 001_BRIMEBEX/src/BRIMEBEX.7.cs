@@ -16,10 +16,11 @@ namespace BRIMEBEX
         {
             // When the DF6F group carries its own error code, that code is explained further down,
             // so the raw internal error number is not printed here.
-            if (TranPrms.rspMem.groupDF6F.ErrRespCode == null) // Do not print internal errors for DO_ERRDISPLAY in DF6F
+            if (TranPrms.rspMem.groupDF6F.ErrRespCode == null && TranPrms.rspMem.InternalErrNum != "") // Do not print internal errors for DO_ERRDISPLAY in DF6F
             {
                 // Convert.ToInt32 on a null string returns 0, so a reply with no internal error
-                // number prints as 0 [0x00]. For example "12" prints as 12 [0x0C].
+                // number prints as 0 [0x00]; an empty one prints nothing. For example "12" prints
+                // as 12 [0x0C].
                 DisplayMember(TranPrms.rtbTranResult, "InternalErrNum", TranPrms.rspMem.InternalErrNum + " " + string.Format("[0x{0:X2}]", Convert.ToInt32(TranPrms.rspMem.InternalErrNum)));
             }
             // An explanation is only looked up when an internal error number is present. Otherwise

@@ -163,17 +163,20 @@ namespace BRIMEBEX
                 }
             }
 
-            this.backgroundWorker1.RunWorkerAsync();
+            this.backgroundWorker1.RunWorkerAsync(TranPrms);
             return ret;
         }
 
         /// <summary>
         /// Runs on the worker thread. It sets the in-progress flag but never clears it; the
         /// completed handler does that. A command is dropped silently if another is still running
-        /// or the link is down.
+        /// or the link is down. It sends the command handed to the worker, not TranPrms, which a
+        /// command refused meanwhile (-4) has already replaced, and hands it on to the completed
+        /// handler.
         /// </summary>
         private void DoWork(object sender, DoWorkEventArgs e)
         {
+            TranParams sentPrms = (TranParams)e.Argument;
             if (g_nCmdProcessing == 0)
             {
                 lock (lockObj)
@@ -181,10 +184,11 @@ namespace BRIMEBEX
                     if (DLL.isValidCommunicator() == true)
                     {
                         g_nCmdProcessing = 1;
-                        DLL.SendCmdToDevice(TranPrms.ReqTag, ref TranPrms.reqMem, ref TranPrms.rspMem);
+                        DLL.SendCmdToDevice(sentPrms.ReqTag, ref sentPrms.reqMem, ref sentPrms.rspMem);
                     }
                 }
             }
+            e.Result = sentPrms;
         }
 
         private void ProgressChanged(object sender, ProgressChangedEventArgs e)
@@ -194,20 +198,23 @@ namespace BRIMEBEX
 
         private void backgroundWorker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error == null)
+                TranPrms = (TranParams)e.Result;
             DisplayAllTagMembers(TranPrms);
 
             ProcessReturnValue(TranPrms);
 
             // Follow-up check for a payment whose reply came back tagged as an info inquiry: it
             // applies only when PaymentType parses to 2 and the process type is none of "30", "50"
-            // or "80". Convert.ToInt32 throws if PaymentType is null or not numeric.
+            // or "80". Convert.ToInt32 throws if PaymentType is not numeric; an empty error number
+            // reads as 0.
             if (TranPrms.ReqTag == Tags.msgREQ_DoPayment && TranPrms.rspMem.ResponsedTag == Tags.msgREQ_InfoInquiry && Convert.ToInt32(TranPrms.reqMem.PaymentType) == 2
                 && (TranPrms.reqMem.ProcessType != "30")
                 && (TranPrms.reqMem.ProcessType != "50")
                 && (TranPrms.reqMem.ProcessType != "80")
                 )
             {
-                int tmpInternalErrorNum = Convert.ToInt32(TranPrms.rspMem.InternalErrNum);
+                int.TryParse(TranPrms.rspMem.InternalErrNum, out int tmpInternalErrorNum);
 
             }
             if (TranPrms.ReqTag == Tags.msgRSP_InfoInquiry)
@@ -228,9 +235,10 @@ namespace BRIMEBEX
                 TranPrms.rspMem = new Members();
                 TranPrms.rtbTranResult = rtbDisplay;
                 TranPrms.rtbTranResult.AppendText("-------------------------------------- \n");
-                // RunWorkAsync returns -4 while the worker reports IsBusy. Inside the completed
-                // handler the worker may still count as busy, so this chained request may not
-                // start.
+                // Inside the completed handler the worker no longer counts as busy, so the chained
+                // request starts; the open document's busy flag is cleared first, or the worker
+                // would skip the send.
+                g_nCmdProcessing = 0;
                 RunWorkAsync();
             }
 
@@ -259,9 +267,8 @@ namespace BRIMEBEX
             CommMedia mediaArg = new CommMedia();
             mediaArg.strSerialPort = strPort;
             mediaArg.strServerAddr = strIp;
-            // Convert.ToInt32 throws on an empty or non-numeric server port, even though the media
-            // type opened here is RS232.
-            mediaArg.iServerPort = Convert.ToInt32(strServerPort);
+            // The server port plays no part in an RS232 link; an empty or non-numeric one is 0.
+            int.TryParse(strServerPort, out mediaArg.iServerPort);
 
             // Any nonzero open result is replaced with -3 before it is shown, so the logged code
             // is always -3 and never the driver's own value.
@@ -663,12 +670,11 @@ namespace BRIMEBEX
             {
                 // The free-text field is laid out as a two-character format code, a two-character
                 // layout code, a two-digit hex length, and then the UTF-8 hex of the message. The
-                // length counts characters, not bytes, so "Hi" gives "02". Messages over 255
-                // characters produce three hex digits, and non-ASCII text makes the length and the
-                // byte count differ.
+                // length counts the UTF-8 bytes, so "Hi" gives "02" and "Çay" gives "04". Messages
+                // over 255 bytes produce three hex digits.
                 TranPrms.reqMem.FreeText = FreeText_Format.Substring(0, 2)
                     + FreeText_Duzen.Substring(0, 2)
-                    + string.Format("{0:x2}", FreeText_Msg.Length);
+                    + string.Format("{0:x2}", Encoding.UTF8.GetByteCount(FreeText_Msg));
                 if (FreeText_Msg.Length > 0)
                 {
                     byte[] byteArrayMessage = new UTF8Encoding().GetBytes(FreeText_Msg);
@@ -805,7 +811,7 @@ namespace BRIMEBEX
 
             TranPrms.reqMem.FreeText = FreeText_Format.Substring(0, 2)
                 + FreeText_Duzen.Substring(0, 2)
-                + string.Format("{0:x2}", FreeText_Msg.Length);
+                + string.Format("{0:x2}", Encoding.UTF8.GetByteCount(FreeText_Msg));
             if (FreeText_Msg.Length > 0)
             {
                 byte[] byteArrayMessage = new UTF8Encoding().GetBytes(FreeText_Msg);
