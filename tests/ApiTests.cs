@@ -1,3 +1,5 @@
+using System.Linq;
+using System.Net;
 using Xunit;
 
 namespace EcrTests
@@ -90,13 +92,19 @@ namespace EcrTests
         public void SaleOfAnItemListIsBatchedAndPaidByCard()
         {
             Connect();
-            string reply = App.Http("/sale", "{\"items\":[{\"name\":\"Su\",\"amount\":\"5.00\",\"quantity\":\"2\"},{\"name\":\"Ekmek\",\"amount\":\"7.25\",\"quantity\":\"1\",\"department\":\"03\"}],\"paymentType\":\"02\"}");
+            string reply = App.Http("/sale", "{\"items\":[{\"name\":\"Su\",\"amount\":\"5.00\",\"quantity\":\"2\"},{\"amount\":\"7.25\",\"quantity\":\"1\",\"department\":\"03\"}],\"paymentType\":\"02\"}");
             Assert.Contains("\"itemCount\":2", reply);
             Assert.Contains("\"totalAmount\":1725", reply);
             Assert.Contains("BatchItemsCount=2", device.Last("BatchTran"));
+            Assert.Contains("DepId:03", device.Last("BatchTran"));
             Assert.Contains("PaymentType=02", device.Last("DoPayment"));
             Assert.Contains("Amount=000000001725", device.Last("DoPayment"));
             Assert.Equal(1, DocumentStatus);
+
+            // The register has no department 09, so it refuses the batch: the sale ends unpaid.
+            reply = App.Http("/sale", "{\"items\":[{\"name\":\"Su\",\"amount\":\"5\"},{\"name\":\"Çay\",\"amount\":\"3\",\"department\":\"09\"}],\"paymentType\":\"01\"}");
+            Assert.Contains("\"success\":false", reply);
+            Assert.Single(device.Requests, l => l.StartsWith("REQ msgREQ_DoPayment"));
         }
 
         [Fact]
@@ -107,7 +115,9 @@ namespace EcrTests
             Assert.DoesNotContain(device.Requests, l => l.StartsWith("REQ msgREQ_DoPayment"));
             Assert.Equal(3, DocumentStatus);
 
-            Assert.Contains("\"statusCode\":\"2600\"", App.Http("/payment", "{\"amount\":\"20\",\"paymentType\":\"01\"}"));
+            string paid = App.Http("/payment", "{\"amount\":\"20,00\",\"paymentType\":\"01\"}");
+            Assert.Contains("\"statusCode\":\"2600\"", paid);
+            Assert.Contains("\"amount\":20.00,", paid);
             Assert.Contains("000000000000", app.Log);
             Assert.Equal(4, DocumentStatus);
 
@@ -127,6 +137,19 @@ namespace EcrTests
             Assert.Contains("ReportType=200000", device.Last("PrintReport"));
             App.Http("/ping");
             Assert.Contains("ZNUM                : 0002", app.Log);
+
+            // A browser's page of another site is refused before the register is reached; a
+            // page of this machine is answered.
+            using (var browser = new WebClient())
+            {
+                browser.Headers["Origin"] = "http://example.com";
+                var refused = Assert.Throws<WebException>(() => browser.DownloadString("http://localhost:8080/zreport"));
+                Assert.Equal(HttpStatusCode.Forbidden, ((HttpWebResponse)refused.Response).StatusCode);
+                browser.Headers["Origin"] = "http://localhost:3000";
+                browser.DownloadString("http://localhost:8080/xreport");
+                Assert.Equal("http://localhost:3000", browser.ResponseHeaders["Access-Control-Allow-Origin"]);
+            }
+            Assert.Equal(3, device.Requests.Count(l => l.StartsWith("REQ msgREQ_PrintReport")));
         }
     }
 }

@@ -201,6 +201,12 @@ namespace EcrTests
             Assert.Contains("UnitPrice:000000000250", device.Last("BatchTran"));
             Assert.DoesNotContain("Elma", app.Log);
             Assert.Contains("02 Kiraz 1 x 3.00 = 3.00", app.Log);
+
+            Select("cmbDoTranTranType", 0);
+            app.Set("txtDoTrnRcptEndMsg", "Çay");
+            app.Press("BtnAddBatch_Click");
+            app.Press("BtnDoBatchTran_Click");
+            Assert.Contains("FreeText:010104C3876179", device.Last("BatchTran"));
         }
 
         [Fact]
@@ -214,6 +220,8 @@ namespace EcrTests
             Assert.Contains("DocumentType=00", sent);
             Assert.Contains("BatchItemsCount=1", sent);
             Assert.Contains("PaymentType=01", sent);
+            // The closing message's length counts its 13 UTF-8 bytes.
+            Assert.Contains("0d5465C59F656B6BC3BC726C6572", sent);
             Assert.Contains("COMMAND             : Print Receipt", app.Log);
             Assert.Contains("RECEIPTUNIQUENUMBER : ST000000010001000001", app.Log);
             Assert.Contains("AMOUNT              : 000000000450", app.Log);
@@ -315,6 +323,15 @@ namespace EcrTests
             Assert.Contains("COMMAND             : Power Off", app.Log);
             app.Press("BtnRestartEcrApp_Click");
             Assert.Contains("COMMAND             : Restart App", app.Log);
+
+            // A register with no meal apps: the seven fixed payment types stay.
+            using (var odd = new FixedReplyDevice("msgRSP_GetMealAppList\tInternalErrNum=30\tTranStatus=31"))
+            {
+                app.Set("txtServerPort", odd.Port);
+                app.Press("BtnConnect_Click");
+                app.Press("ButtonGetMealAppList_Click");
+                Assert.Equal("07 - Open Account", app.Get<ComboBox>("cmbDoPaymentPaymentType").Items.Cast<object>().Last().ToString());
+            }
         }
 
         [Fact]
@@ -429,13 +446,22 @@ namespace EcrTests
             Report("TsFMReport_ZSummary_DD_Click", "tpFMReport_ZSummry_DD", new string[0], "BtnFMReport_ZSummry_DD_Click", "400201", "EndDate");
             Report("TsFMReport_ZSummary_ZZ_Click", "tpFMReport_ZSummry_ZZ", new[] { "txtFMReport_ZSummry_Z1", "2", "txtFMReport_ZSummry_Z2", "3" }, "BtnFMReport_ZSummry_ZZ_Click", "400205", "StartZNo=0002");
 
+            // A slip copy goes only with its boxes filled.
+            app.Press("CmbPrintReportSlipType_Click");
+            app.Press("BtnBankSlipCopy_Click");
+            Assert.Equal(4, device.Requests.Count(l => l.StartsWith("REQ msgREQ_PrintReport")));
+            foreach (string box in new[] { "txtSlipCopy_ZNo", "txtSlipCopy_FisNo", "txtSlipCopy_EkuNo", "txtSlipCopy_AcquirerID" })
+                app.Set(box, "1");
+            app.Press("BtnBankSlipCopy_Click");
+            Assert.Contains("ReportType=700000", device.Last("PrintReport"));
+
             OpenReceipt();
             using (var dialogs = new Dialogs())
             {
                 app.Press("TsXDaily_Click");
                 Assert.Contains("You have pending transactions, please complete the transaction first!", dialogs.Texts);
             }
-            Assert.Equal(4, device.Requests.Count(l => l.StartsWith("REQ msgREQ_PrintReport")));
+            Assert.Equal(5, device.Requests.Count(l => l.StartsWith("REQ msgREQ_PrintReport")));
         }
     }
 }

@@ -22,10 +22,23 @@ namespace PCPOSECR_TOOL
                     System.Net.HttpListenerRequest request = context.Request;
                     System.Net.HttpListenerResponse response = context.Response;
 
+                    // A browser names the site of the page that sends a request: only this
+                    // machine's own pages may reach the register, another site's page is refused.
+                    string origin = request.Headers["Origin"];
+                    Uri originUri;
+                    bool localCaller = origin == null ? request.Headers["Sec-Fetch-Site"] != "cross-site"
+                        : Uri.TryCreate(origin, UriKind.Absolute, out originUri) && (originUri.Host == "localhost" || originUri.Host == "127.0.0.1");
+                    if (!localCaller)
+                    {
+                        response.StatusCode = 403;
+                        response.Close();
+                        continue;
+                    }
+
                     string responseString = ProcessAPIRequest(request);
 
                     // CORS başlıkları
-                    response.Headers.Add("Access-Control-Allow-Origin", "*");
+                    response.Headers.Add("Access-Control-Allow-Origin", origin ?? request.Url.GetLeftPart(UriPartial.Authority));
                     response.Headers.Add("Access-Control-Allow-Methods", "GET, POST, OPTIONS");
                     response.Headers.Add("Access-Control-Allow-Headers", "Content-Type");
 
@@ -52,7 +65,7 @@ namespace PCPOSECR_TOOL
                 {
                     return;
                 }
-                catch (System.Net.HttpListenerException)
+                catch (System.Net.HttpListenerException) when (!httpListener.IsListening)
                 {
                     return;
                 }
@@ -225,7 +238,7 @@ namespace PCPOSECR_TOOL
                     rtbDisplay.ScrollToCaret();
                 });
 
-                return $"{{\"success\":true,\"message\":\"Ödeme tamamlandı, belge hala açık\",\"amount\":{amount},\"paymentType\":\"{paymentType}\",\"statusCode\":\"{paygo.ReturnStatus}\"}}";
+                return $"{{\"success\":true,\"message\":\"Ödeme tamamlandı, belge hala açık\",\"amount\":{amount.Replace(',', '.')},\"paymentType\":\"{paymentType}\",\"statusCode\":\"{paygo.ReturnStatus}\"}}";
             }
             catch (Exception ex)
             {
@@ -349,7 +362,7 @@ namespace PCPOSECR_TOOL
 
                     foreach (var pair in pairs)
                     {
-                        var parts = pair.Split(':');
+                        var parts = pair.Split(new[] { ':' }, 2);
                         if (parts.Length < 2) continue;
 
                         var key = parts[0].Trim().Trim('"').Trim();
@@ -566,42 +579,39 @@ namespace PCPOSECR_TOOL
                     SaleItem item = new SaleItem();
 
                     // Name parse
-                    if (prod.Contains("name"))
+                    string[] parts = SplitJsonPairs(prod).ToArray();
+                    foreach (string part in parts)
                     {
-                        string[] parts = prod.Split(',');
-                        foreach (string part in parts)
+                        if (part.Contains("name"))
                         {
-                            if (part.Contains("name"))
+                            var nameValue = part.Split(new[] { ':' }, 2);
+                            if (nameValue.Length == 2)
                             {
-                                var nameValue = part.Split(':');
-                                if (nameValue.Length == 2)
-                                {
-                                    item.Name = nameValue[1].Replace("\"", "").Trim();
-                                }
+                                item.Name = nameValue[1].Replace("\"", "").Trim();
                             }
-                            else if (part.Contains("amount"))
+                        }
+                        else if (part.Contains("amount"))
+                        {
+                            var amountValue = part.Split(new[] { ':' }, 2);
+                            if (amountValue.Length == 2)
                             {
-                                var amountValue = part.Split(':');
-                                if (amountValue.Length == 2)
-                                {
-                                    item.Amount = amountValue[1].Replace("\"", "").Trim();
-                                }
+                                item.Amount = amountValue[1].Replace("\"", "").Trim();
                             }
-                            else if (part.Contains("quantity"))
+                        }
+                        else if (part.Contains("quantity"))
+                        {
+                            var quantityValue = part.Split(new[] { ':' }, 2);
+                            if (quantityValue.Length == 2)
                             {
-                                var quantityValue = part.Split(':');
-                                if (quantityValue.Length == 2)
-                                {
-                                    item.Quantity = quantityValue[1].Replace("\"", "").Trim();
-                                }
+                                item.Quantity = quantityValue[1].Replace("\"", "").Trim();
                             }
-                            else if (part.Contains("department"))
+                        }
+                        else if (part.Contains("department"))
+                        {
+                            var deptValue = part.Split(new[] { ':' }, 2);
+                            if (deptValue.Length == 2)
                             {
-                                var deptValue = part.Split(':');
-                                if (deptValue.Length == 2)
-                                {
-                                    item.Department = deptValue[1].Replace("\"", "").Trim();
-                                }
+                                item.Department = deptValue[1].Replace("\"", "").Trim();
                             }
                         }
                     }

@@ -156,6 +156,8 @@ namespace PCPOSECR_TOOL
 
             nPortOrIp = Marshal.PtrToStringAnsi(pNPortOrIp);
             sServerPort = Marshal.PtrToStringAnsi(pSServerPort);
+            Marshal.FreeHGlobal(pNPortOrIp);
+            Marshal.FreeHGlobal(pSServerPort);
 
             if (nCommType == 1)
             {
@@ -426,7 +428,9 @@ namespace PCPOSECR_TOOL
                 commType = COMMTYPE.RS232;
             else if (rdoSerialPort.Checked == false && rdoIp.Checked == true)
                 commType = COMMTYPE.TCPIP;
-            paygo.quadanex_SetCommunicateConfig((int)commType, sRs232, sIpAdrr, Convert.ToInt32(sPort));
+            // An empty or non-numeric server port is saved as 0, so closing still goes on.
+            int.TryParse(sPort, out int nServerPort);
+            paygo.quadanex_SetCommunicateConfig((int)commType, sRs232, sIpAdrr, nServerPort);
             paygo.quadanex_CloseComm();
             try
             {
@@ -547,7 +551,7 @@ namespace PCPOSECR_TOOL
                         decimal qty = decimal.Parse(item.Quantity.Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture);
                         decimal itemTotal = amount * qty;
                         // Format: AAAAAAAAAAAACC (12 digit whole + 2 digit kurus) = Total in krs (100x)
-                        int krsTotal = (int)(itemTotal * 100);
+                        int krsTotal = (int)Math.Round(itemTotal * 100, MidpointRounding.AwayFromZero);
                         totalAmount += krsTotal;
                         rtbDisplay.AppendText($"  - {item.Name}: {item.Amount} TL x{item.Quantity} = {itemTotal:F2} TL (Dep: {item.Department})\n");
                     }
@@ -621,7 +625,10 @@ namespace PCPOSECR_TOOL
                         batchParams.strBatchTranItems = strBatchTranItems;
                         
                         int ret = paygo.quadanex_DoBatchTran_ToDevice(batchParams, ref batchRsp);
-                        
+                        // A batch the device did not take ends the sale here, before any payment.
+                        if (batchRsp.InternalErrNum != "0")
+                            throw new Exception("Batch Transaction yapılamadı: " + paygo.ReturnStatus);
+
                         rtbDisplay.AppendText("✅ Tüm ürünler tek seferde işlendi!\n");
                         rtbDisplay.ScrollToCaret();
                     });
@@ -686,6 +693,8 @@ namespace PCPOSECR_TOOL
                         txtDoTrnRcptEndMsg.Text = "";
 
                         BtnDoTransaction_Click(null, null);
+                        if (paygo.TranPrms.rspMem.InternalErrNum != "0")
+                            throw new Exception("A2 Transaction yapılamadı: " + paygo.ReturnStatus);
                         rtbDisplay.AppendText("✅ Tek ürün işlendi!\n");
                         rtbDisplay.ScrollToCaret();
                     });

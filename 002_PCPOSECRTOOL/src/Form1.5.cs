@@ -596,6 +596,10 @@ namespace PCPOSECR_TOOL
                     break;
             }
 
+            // Without a report type (a required box left empty, or another slip type) nothing is
+            // sent.
+            if (PrintReportReqPrms.ReportType.Length == 0)
+                return;
             paygo.quadanex_PrintReport_ToDevice(PrintReportReqPrms, ref PrintReportRspPrms);
             DisplayCommandName(rtbDisplay, paygo.TranPrms.rspMem.ResponsedTag);
             DisplayRespCode(rtbDisplay, "InternalErrNum", PrintReportRspPrms.InternalErrNum);

@@ -384,9 +384,9 @@ namespace PCPOSECR_TOOL
             else // A1 Free Text
             {
                 // The free-text field is the two-character format code, then the two-character
-                // layout code, then the message length as two lowercase hex digits, then the UTF-8
-                // bytes in hex. For example, a 3-character message gives a length of "03".
-                nm_cBatchTranItem.FreeText = cmbDoTrn_Format.Text.Substring(0, 2) + cmbDoTrn_Duzen.Text.Substring(0, 2) + String.Format("{0:x2}", txtDoTrnRcptEndMsg.Text.Length);
+                // layout code, then the UTF-8 byte length as two lowercase hex digits, then the
+                // UTF-8 bytes in hex. For example, "Çay" gives a length of "04".
+                nm_cBatchTranItem.FreeText = cmbDoTrn_Format.Text.Substring(0, 2) + cmbDoTrn_Duzen.Text.Substring(0, 2) + String.Format("{0:x2}", Encoding.UTF8.GetByteCount(txtDoTrnRcptEndMsg.Text));
                 if (txtDoTrnRcptEndMsg.Text.Length > 0)
                 {
                     var utf8_gbatch = new UTF8Encoding();
@@ -550,7 +550,7 @@ namespace PCPOSECR_TOOL
                     if ((u8RspDataFmt.MealAppList != null)
                         && (u8RspDataFmt.MealAppList != ""))
                         rtbDisplay.AppendText(u8RspDataFmt.MealAppList);
-                    string strT = u8RspDataFmt.MealAppList;
+                    string strT = u8RspDataFmt.MealAppList ?? "";
                     // The list is split on "\n". Entry 0 is skipped, and the remaining non-empty
                     // entries are numbered from 08 upward, after the seven fixed types.
                     string[] Separators = System.Text.RegularExpressions.Regex.Split(strT, "\n", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
@@ -804,7 +804,7 @@ namespace PCPOSECR_TOOL
 
             // This builds the same free-text layout as a batch free-text line: format code, layout
             // code, two-digit hex length, then the message bytes in hex.
-            nm_cBatchTranItem.FreeText = cmbFreePrint_Format.Text.Substring(0, 2) + cmbFreePrint_Duzen.Text.Substring(0, 2) + String.Format("{0:x2}", txtFreePrintMsg.Text.Length);
+            nm_cBatchTranItem.FreeText = cmbFreePrint_Format.Text.Substring(0, 2) + cmbFreePrint_Duzen.Text.Substring(0, 2) + String.Format("{0:x2}", Encoding.UTF8.GetByteCount(txtFreePrintMsg.Text));
             if (txtFreePrintMsg.Text.Length > 0)
             {
                 var utf8_gbatch = new UTF8Encoding();
@@ -881,7 +881,7 @@ namespace PCPOSECR_TOOL
                 strBatchTranItem += (u8batchTranItems[nCnt].Amount ?? "");
                 strBatchTranItem += ("\n");
                 strBatchTranItem += ("TranId:");
-                strBatchTranItem += (u8batchTranItems[nCnt].CollId ?? "");
+                strBatchTranItem += (u8batchTranItems[nCnt].TranId ?? "");
                 strBatchTranItem += ("\n");
                 strBatchTranItem += ("FreeText:");
                 if (lstFreeTextBatch.Items[nCnt].SubItems[2].Text.Length > 0)

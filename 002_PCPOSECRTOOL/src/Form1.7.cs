@@ -315,10 +315,10 @@ namespace PCPOSECR_TOOL
             {
                 // The value is printed first as it is and then in hex with at least two digits.
                 // For example, 12 shows as "12 [0x0C]", 255 as "255 [0xFF]" and 256 as "256
-                // [0x100]".
-                DisplayMember(rtb, "InternalErrNum", echoRspPrms.InternalErrNum + " " + string.Format("[0x{0:X2}]", Convert.ToInt32(echoRspPrms.InternalErrNum)));
+                // [0x100]". A reply without the number shows no line.
                 if ((echoRspPrms.InternalErrNum != null) && (echoRspPrms.InternalErrNum != ""))
                 {
+                    DisplayMember(rtb, "InternalErrNum", echoRspPrms.InternalErrNum + " " + string.Format("[0x{0:X2}]", Convert.ToInt32(echoRspPrms.InternalErrNum)));
                 }
             }
 
