@@ -13,7 +13,7 @@ namespace PCPOSECR_TOOL
         /// <summary>
         /// Resumes layout and ends the binding source's init, so it must run last.
         /// </summary>
-        private void InitializeComponentPart5()
+        private void InitializeCatalogTabsAndForm()
         {
             this.txtSetPLUBarcode.Location = new System.Drawing.Point(236, 86);
             this.txtSetPLUBarcode.MaxLength = 13;

@@ -6,7 +6,7 @@ namespace PCPOSECR_TOOL
     public partial class Form1 : Form
     {
         /// <summary>
-        /// Tabs start hidden; setup continues in InitializeComponentPart2 through Part5.
+        /// Tabs start hidden; setup continues in InitializeDocumentTabs through InitializeCatalogTabsAndForm.
         /// </summary>
         private void InitializeComponent()
         {
@@ -1128,10 +1128,10 @@ namespace PCPOSECR_TOOL
             // label77
             // 
             this.label77.AutoSize = true;
-            this.InitializeComponentPart2();
-            this.InitializeComponentPart3();
-            this.InitializeComponentPart4();
-            this.InitializeComponentPart5();
+            this.InitializeDocumentTabs();
+            this.InitializeReportTabs();
+            this.InitializeMenuAndSetupTabs();
+            this.InitializeCatalogTabsAndForm();
         }
     }
 }

@@ -10,7 +10,7 @@ namespace PCPOSECR_TOOL
         /// <summary>
         /// Lays out report tabs, menu and settings pages, and wires their handlers.
         /// </summary>
-        private void InitializeComponentPart4()
+        private void InitializeMenuAndSetupTabs()
         {
             dtpFMReport_ZSummry_D2.Format = DateTimePickerFormat.Custom;
             dtpFMReport_ZSummry_D2.Location = new System.Drawing.Point(157, 98);

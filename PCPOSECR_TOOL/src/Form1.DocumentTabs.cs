@@ -13,7 +13,7 @@ namespace PCPOSECR_TOOL
         /// <summary>
         /// Creates no controls, so every control field must be constructed before calling this.
         /// </summary>
-        private void InitializeComponentPart2()
+        private void InitializeDocumentTabs()
         {
             //
             // label77

@@ -13,7 +13,7 @@ namespace PCPOSECR_TOOL
         /// <summary>
         /// Builds tab layouts; Z number boxes hold 4 characters, R and PLU boxes 6.
         /// </summary>
-        private void InitializeComponentPart3()
+        private void InitializeReportTabs()
         {
             this.cmbPeriodicZR_ReceiptType.Location = new System.Drawing.Point(113, 142);
             this.cmbPeriodicZR_ReceiptType.Name = "cmbPeriodicZR_ReceiptType";
