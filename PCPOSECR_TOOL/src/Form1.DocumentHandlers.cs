@@ -72,11 +72,11 @@ namespace PCPOSECR_TOOL
                 strBatchTranItem += (lstBatch.Items[nCnt].SubItems[9].Text);
                 strBatchTranItem += ("\n");
                 strBatchTranItem += ("ItemName:");
-                var utf8_globaldcs = new UTF8Encoding();
+                var utf8_converter = new UTF8Encoding();
                 // The item name is sent as its UTF-8 bytes in hex, so non-ASCII characters reach
                 // the device byte for byte. For example, "Su" becomes "5375".
-                var item_nm_globaldcs = utf8_globaldcs.GetBytes(lstBatch.Items[nCnt].SubItems[10].Text);
-                strBatchTranItem += (PCPOSOKC.Utils.ByteArrayToHexString(item_nm_globaldcs, item_nm_globaldcs.Length));
+                var item_name_bytes = utf8_converter.GetBytes(lstBatch.Items[nCnt].SubItems[10].Text);
+                strBatchTranItem += (PCPOSOKC.Utils.ByteArrayToHexString(item_name_bytes, item_name_bytes.Length));
                 strBatchTranItem += ("\n");
                 strBatchTranItem += ("Amount:");
                 strBatchTranItem += (lstBatch.Items[nCnt].SubItems[11].Text);
@@ -102,58 +102,58 @@ namespace PCPOSECR_TOOL
                 strBatchTranItem += ("\n");
             }
 
-            PrintReceiptReqParams u8ReqDataFmt = new PrintReceiptReqParams();
-            PrintReceiptRspParams u8RspDataFmt = new PrintReceiptRspParams();
-            u8ReqDataFmt.openDocumentReqPrms = OpenDocumentReqFields();
-            u8ReqDataFmt.doBatchTranReqPrms = new DoBatchTranReqParams();
-            u8ReqDataFmt.doPaymentReqPrms = new DoPaymentReqParams();
-            u8ReqDataFmt.freeTextReqPrms = new FreeTextReqParams();
+            PrintReceiptReqParams Req = new PrintReceiptReqParams();
+            PrintReceiptRspParams Rsp = new PrintReceiptRspParams();
+            Req.openDocumentReqPrms = OpenDocumentReqFields();
+            Req.doBatchTranReqPrms = new DoBatchTranReqParams();
+            Req.doPaymentReqPrms = new DoPaymentReqParams();
+            Req.freeTextReqPrms = new FreeTextReqParams();
 
 
-            u8ReqDataFmt.doBatchTranReqPrms.BatchItemCnt = nItemNum;
-            u8ReqDataFmt.doBatchTranReqPrms.strBatchTranItems = strBatchTranItem;
+            Req.doBatchTranReqPrms.BatchItemCnt = nItemNum;
+            Req.doBatchTranReqPrms.strBatchTranItems = strBatchTranItem;
 
             ComboboxItem item;
 
             //DoPayment
-            u8ReqDataFmt.doPaymentReqPrms.PaymentType = cmbDoPaymentPaymentType.Text;
-            u8ReqDataFmt.doPaymentReqPrms.CurrencyIndex = cmbDoPaymentCurrencyIndex.Text;	//\"01\"-TL, \"02\"-Other
-            u8ReqDataFmt.doPaymentReqPrms.ExcRate = txtDoPymntExcRate.Text;
+            Req.doPaymentReqPrms.PaymentType = cmbDoPaymentPaymentType.Text;
+            Req.doPaymentReqPrms.CurrencyIndex = cmbDoPaymentCurrencyIndex.Text;	//\"01\"-TL, \"02\"-Other
+            Req.doPaymentReqPrms.ExcRate = txtDoPymntExcRate.Text;
             // The currency flag is reset to an empty string and then overwritten from the combo
             // below.
-            u8ReqDataFmt.doPaymentReqPrms.CurrencyFlag_value = "";
-            u8ReqDataFmt.doPaymentReqPrms.Amount = txtDoPaymentAmount.Text;
+            Req.doPaymentReqPrms.CurrencyFlag_value = "";
+            Req.doPaymentReqPrms.Amount = txtDoPaymentAmount.Text;
             item = (ComboboxItem)cmbDoPaymentCurrencyFlag.Items[cmbDoPaymentCurrencyFlag.SelectedIndex];
-            u8ReqDataFmt.doPaymentReqPrms.CurrencyFlag_value = item.Value;
+            Req.doPaymentReqPrms.CurrencyFlag_value = item.Value;
 
             //FreeText
-            u8ReqDataFmt.freeTextReqPrms.FreeText_Format = cmbCloseDocument_Format.Text;
-            u8ReqDataFmt.freeTextReqPrms.FreeText_Duzen = cmbCloseDocument_Duzen.Text;
-            u8ReqDataFmt.freeTextReqPrms.FreeText_Msg = txtCloseDocumentData.Text;
+            Req.freeTextReqPrms.FreeText_Format = cmbCloseDocument_Format.Text;
+            Req.freeTextReqPrms.FreeText_Duzen = cmbCloseDocument_Duzen.Text;
+            Req.freeTextReqPrms.FreeText_Msg = txtCloseDocumentData.Text;
 
             // A single call opens the document, sends the batch and the payment, and closes the
             // document with the free text. The response merges the fields of each of those steps.
-            paygo.quadanex_PrintReceipt_ToDevice(u8ReqDataFmt, ref u8RspDataFmt);
+            paygo.quadanex_PrintReceipt_ToDevice(Req, ref Rsp);
 
 
             //OpenDocument
             DisplayCommandName(rtbDisplay, paygo.TranPrms.rspMem.ResponsedTag);
-            DisplayRespCode(rtbDisplay, "InternalErrNum", u8RspDataFmt.InternalErrNum);
-            DisplayMember(rtbDisplay, "DocumentStatus", u8RspDataFmt.TranStatus);
-            DisplayMember(rtbDisplay, "TranDate", u8RspDataFmt.TranDate);
-            DisplayMember(rtbDisplay, "TranTime", u8RspDataFmt.TranTime);
-            DisplayMember(rtbDisplay, "ZNum", u8RspDataFmt.ZNum);
-            DisplayMember(rtbDisplay, "ReceiptNum", u8RspDataFmt.ReceiptNum);
-            DisplayMember(rtbDisplay, "ReceiptUniqueNumber", u8RspDataFmt.ReceiptUniqueNumber);
-            DisplayMember(rtbDisplay, "Amount", u8RspDataFmt.Amount);
-            DisplayMember(rtbDisplay, "AcquirerId", u8RspDataFmt.AcquirerId);
+            DisplayRespCode(rtbDisplay, "InternalErrNum", Rsp.InternalErrNum);
+            DisplayMember(rtbDisplay, "DocumentStatus", Rsp.TranStatus);
+            DisplayMember(rtbDisplay, "TranDate", Rsp.TranDate);
+            DisplayMember(rtbDisplay, "TranTime", Rsp.TranTime);
+            DisplayMember(rtbDisplay, "ZNum", Rsp.ZNum);
+            DisplayMember(rtbDisplay, "ReceiptNum", Rsp.ReceiptNum);
+            DisplayMember(rtbDisplay, "ReceiptUniqueNumber", Rsp.ReceiptUniqueNumber);
+            DisplayMember(rtbDisplay, "Amount", Rsp.Amount);
+            DisplayMember(rtbDisplay, "AcquirerId", Rsp.AcquirerId);
 
             //DoPayment
-            DisplayMember(rtbDisplay, "RemainAmount", u8RspDataFmt.RemainAmount);
-            DisplayMember(rtbDisplay, "PaymentType", u8RspDataFmt.PaymentType);
-            DisplayMember(rtbDisplay, "PaymentName", u8RspDataFmt.PaymentName);
+            DisplayMember(rtbDisplay, "RemainAmount", Rsp.RemainAmount);
+            DisplayMember(rtbDisplay, "PaymentType", Rsp.PaymentType);
+            DisplayMember(rtbDisplay, "PaymentName", Rsp.PaymentName);
             //DoTran --> DoBatchTran
-            DisplayMember(rtbDisplay, "SoldItems", u8RspDataFmt.SoldItems);
+            DisplayMember(rtbDisplay, "SoldItems", Rsp.SoldItems);
 
             string T0 = paygo.ReturnStatus;
             int j;
@@ -207,18 +207,18 @@ namespace PCPOSECR_TOOL
 
         private void BtnOpenDocument_Click(object sender, EventArgs e)
         {
-            OpenDocumentRspParams u8RspDataFmt = new OpenDocumentRspParams();
+            OpenDocumentRspParams Rsp = new OpenDocumentRspParams();
 
-            paygo.quadanex_OpenDocument_ToDevice(OpenDocumentReqFields(), ref u8RspDataFmt);
+            paygo.quadanex_OpenDocument_ToDevice(OpenDocumentReqFields(), ref Rsp);
 
             DisplayCommandName(rtbDisplay, paygo.TranPrms.rspMem.ResponsedTag);
-            DisplayRespCode(rtbDisplay, "InternalErrNum", u8RspDataFmt.InternalErrNum);
-            DisplayMember(rtbDisplay, "DocumentStatus", u8RspDataFmt.TranStatus);
-            DisplayMember(rtbDisplay, "TranDate", u8RspDataFmt.TranDate);
-            DisplayMember(rtbDisplay, "TranTime", u8RspDataFmt.TranTime);
-            DisplayMember(rtbDisplay, "ZNum", u8RspDataFmt.ZNum);
-            DisplayMember(rtbDisplay, "ReceiptNum", u8RspDataFmt.ReceiptNum);
-            DisplayMember(rtbDisplay, "ReceiptUniqueNumber", u8RspDataFmt.ReceiptUniqueNumber);
+            DisplayRespCode(rtbDisplay, "InternalErrNum", Rsp.InternalErrNum);
+            DisplayMember(rtbDisplay, "DocumentStatus", Rsp.TranStatus);
+            DisplayMember(rtbDisplay, "TranDate", Rsp.TranDate);
+            DisplayMember(rtbDisplay, "TranTime", Rsp.TranTime);
+            DisplayMember(rtbDisplay, "ZNum", Rsp.ZNum);
+            DisplayMember(rtbDisplay, "ReceiptNum", Rsp.ReceiptNum);
+            DisplayMember(rtbDisplay, "ReceiptUniqueNumber", Rsp.ReceiptUniqueNumber);
         }
 
         //Close Document
@@ -229,20 +229,20 @@ namespace PCPOSECR_TOOL
 
 
             //FreeText
-            FreeTextReqParams u8ReqDataFmt = new FreeTextReqParams();
-            u8ReqDataFmt.FreeText_Format = cmbCloseDocument_Format.Text;
-            u8ReqDataFmt.FreeText_Duzen = cmbCloseDocument_Duzen.Text;
-            u8ReqDataFmt.FreeText_Msg = txtCloseDocumentData.Text;
+            FreeTextReqParams Req = new FreeTextReqParams();
+            Req.FreeText_Format = cmbCloseDocument_Format.Text;
+            Req.FreeText_Duzen = cmbCloseDocument_Duzen.Text;
+            Req.FreeText_Msg = txtCloseDocumentData.Text;
 
-            CloseDocumentRspParams u8RspDataFmt = new CloseDocumentRspParams();
+            CloseDocumentRspParams Rsp = new CloseDocumentRspParams();
 
-            paygo.quadanex_CloseDocument_ToDevice(u8ReqDataFmt, ref u8RspDataFmt);
+            paygo.quadanex_CloseDocument_ToDevice(Req, ref Rsp);
 
             //CloseDocument
             DisplayCommandName(rtbDisplay, paygo.TranPrms.rspMem.ResponsedTag);
-            DisplayRespCode(rtbDisplay, "InternalErrNum", u8RspDataFmt.InternalErrNum);
-            DisplayMember(rtbDisplay, "DocumentStatus", u8RspDataFmt.TranStatus);
-            DisplayMember(rtbDisplay, "RemainAmount", u8RspDataFmt.RemainAmount);
+            DisplayRespCode(rtbDisplay, "InternalErrNum", Rsp.InternalErrNum);
+            DisplayMember(rtbDisplay, "DocumentStatus", Rsp.TranStatus);
+            DisplayMember(rtbDisplay, "RemainAmount", Rsp.RemainAmount);
         }
 
         /// <summary>
@@ -277,63 +277,63 @@ namespace PCPOSECR_TOOL
         /// </summary>
         private void BtnAddBatch_Click(object sender, EventArgs e) { if (paygo.g_nDocumentStatus == 8) { return; } if (paygo.g_nDocumentStatus == 7) { return; }
 
-            BatchTranItem nm_cBatchTranItem = new BatchTranItem();
+            BatchTranItem batchTranItem = new BatchTranItem();
 
-            nm_cBatchTranItem.Quantity = null;
-            nm_cBatchTranItem.UnitPrice = null;
-            nm_cBatchTranItem.Barcode = null;
-            nm_cBatchTranItem.Rate = null;
-            nm_cBatchTranItem.ItemName = null;
-            nm_cBatchTranItem.Amount = null;
-            nm_cBatchTranItem.TranId = null;
-            nm_cBatchTranItem.FreeText = null;
+            batchTranItem.Quantity = null;
+            batchTranItem.UnitPrice = null;
+            batchTranItem.Barcode = null;
+            batchTranItem.Rate = null;
+            batchTranItem.ItemName = null;
+            batchTranItem.Amount = null;
+            batchTranItem.TranId = null;
+            batchTranItem.FreeText = null;
 
             // The first two characters of the combo text are used as the process type code. Combo
             // text shorter than two characters throws an exception.
-            nm_cBatchTranItem.ProcessType = cmbDoTranTranType.Text.Substring(0, 2);
+            batchTranItem.ProcessType = cmbDoTranTranType.Text.Substring(0, 2);
 
             // "AA" is rejected and no row is added.
-            if (nm_cBatchTranItem.ProcessType == "AA")
+            if (batchTranItem.ProcessType == "AA")
             {
                 return;
             }
             // Every type except A1 takes item fields. A1 takes only the free-text field.
-            if (nm_cBatchTranItem.ProcessType != "A1")
+            if (batchTranItem.ProcessType != "A1")
             {
 
 
-                nm_cBatchTranItem.DepartId = cmbDoTranDepId.Text.Substring(0, 2);
+                batchTranItem.DepartId = cmbDoTranDepId.Text.Substring(0, 2);
                 // A department of "--" means none, so the field is left null and serializes as
                 // empty.
-                if (nm_cBatchTranItem.DepartId == "--") nm_cBatchTranItem.DepartId = null;
+                if (batchTranItem.DepartId == "--") batchTranItem.DepartId = null;
 
-                nm_cBatchTranItem.CollId = cmbCollection.Text.Substring(0, 2);
+                batchTranItem.CollId = cmbCollection.Text.Substring(0, 2);
 
 
                 if (txtDoTranPLUId.Text.Length > 0)
                 {
                     // Identifiers are left-padded with zeros to fixed widths. For example, PLU
                     // "12" becomes "0012".
-                    nm_cBatchTranItem.PLUId = txtDoTranPLUId.Text.PadLeft(4, '0');
+                    batchTranItem.PLUId = txtDoTranPLUId.Text.PadLeft(4, '0');
                 }
 
                 if (txtDoTranNonTaxId.Text.Length > 0)
                 {
-                    nm_cBatchTranItem.NONTAXId = txtDoTranNonTaxId.Text.PadLeft(4, '0');
+                    batchTranItem.NONTAXId = txtDoTranNonTaxId.Text.PadLeft(4, '0');
                 }
 
 
                 if (txtDoTranQuantity.Text.Length > 0)
                 {
                     // Quantity is left-padded to 8 digits. For example, "5" becomes "00000005".
-                    nm_cBatchTranItem.Quantity = txtDoTranQuantity.Text.PadLeft(8, '0');
+                    batchTranItem.Quantity = txtDoTranQuantity.Text.PadLeft(8, '0');
                 }
 
                 if (txtUnitPrice.Text.Length > 0)
                 {
                     // Unit price is left-padded to 12 digits. For example, "150" becomes
                     // "000000000150".
-                    nm_cBatchTranItem.UnitPrice = txtUnitPrice.Text.PadLeft(12, '0');
+                    batchTranItem.UnitPrice = txtUnitPrice.Text.PadLeft(12, '0');
                 }
 
 
@@ -343,19 +343,19 @@ namespace PCPOSECR_TOOL
                     // added. Because of this, the padding on the next line never changes the
                     // value.
                     if (txtDoTranBarcode.Text.Length != 13) return;
-                    nm_cBatchTranItem.Barcode = txtDoTranBarcode.Text.PadLeft(13, '0');
+                    batchTranItem.Barcode = txtDoTranBarcode.Text.PadLeft(13, '0');
                 }
 
 
 
                 // Type A4 requires an amount. Without one, the item is not added.
-                if (nm_cBatchTranItem.ProcessType == "A4")
+                if (batchTranItem.ProcessType == "A4")
                 {
                     if (txtDoTranAmount.Text.Length == 0)
                         return;
                 }
                 // Types A5 and A6 require a rate. Without one, the item is not added.
-                if (nm_cBatchTranItem.ProcessType == "A5" || nm_cBatchTranItem.ProcessType == "A6")
+                if (batchTranItem.ProcessType == "A5" || batchTranItem.ProcessType == "A6")
                 {
                     if (txtDoTranRate.Text.Length == 0)
                         return;
@@ -364,34 +364,34 @@ namespace PCPOSECR_TOOL
                 if (txtDoTranRate.Text.Length > 0)
                 {
                     // Rate is left-padded to 4 digits. For example, "18" becomes "0018".
-                    nm_cBatchTranItem.Rate = txtDoTranRate.Text.PadLeft(4, '0');
+                    batchTranItem.Rate = txtDoTranRate.Text.PadLeft(4, '0');
                 }
 
                 if (txtDoTranItemName.Text.Length > 0)
                 {
-                    nm_cBatchTranItem.ItemName = txtDoTranItemName.Text;
+                    batchTranItem.ItemName = txtDoTranItemName.Text;
                 }
                 if (txtDoTranAmount.Text.Length > 0)
                 {
                     // Amount is left-padded to 12 digits, the same as unit price.
-                    nm_cBatchTranItem.Amount = txtDoTranAmount.Text.PadLeft(12, '0');
+                    batchTranItem.Amount = txtDoTranAmount.Text.PadLeft(12, '0');
                 }
 
 
                 // The transaction id is left-padded to 2 digits. For example, "7" becomes "07".
-                if (txtDoTranTranId.Text.Length > 0) nm_cBatchTranItem.TranId = txtDoTranTranId.Text.PadLeft(2, '0');
+                if (txtDoTranTranId.Text.Length > 0) batchTranItem.TranId = txtDoTranTranId.Text.PadLeft(2, '0');
             }
             else // A1 Free Text
             {
                 // The free-text field is the two-character format code, then the two-character
                 // layout code, then the UTF-8 byte length as two lowercase hex digits, then the
                 // UTF-8 bytes in hex. For example, "Çay" gives a length of "04".
-                nm_cBatchTranItem.FreeText = cmbDoTrn_Format.Text.Substring(0, 2) + cmbDoTrn_Duzen.Text.Substring(0, 2) + String.Format("{0:x2}", Encoding.UTF8.GetByteCount(txtDoTrnRcptEndMsg.Text));
+                batchTranItem.FreeText = cmbDoTrn_Format.Text.Substring(0, 2) + cmbDoTrn_Duzen.Text.Substring(0, 2) + String.Format("{0:x2}", Encoding.UTF8.GetByteCount(txtDoTrnRcptEndMsg.Text));
                 if (txtDoTrnRcptEndMsg.Text.Length > 0)
                 {
-                    var utf8_gbatch = new UTF8Encoding();
-                    var item_text_gbatch = utf8_gbatch.GetBytes(txtDoTrnRcptEndMsg.Text);
-                    nm_cBatchTranItem.FreeText += (PCPOSOKC.Utils.ByteArrayToHexString(item_text_gbatch, item_text_gbatch.Length));
+                    var utf8_converter = new UTF8Encoding();
+                    var free_text_bytes = utf8_converter.GetBytes(txtDoTrnRcptEndMsg.Text);
+                    batchTranItem.FreeText += (PCPOSOKC.Utils.ByteArrayToHexString(free_text_bytes, free_text_bytes.Length));
                 }
             }
             // The list holds at most 100 rows. This check runs after the item is fully built, so
@@ -404,7 +404,7 @@ namespace PCPOSECR_TOOL
             // Column order here defines the SubItems indexes 0 to 13 that the batch builders read
             // back. Reordering these columns breaks both serializers. Null fields show as empty
             // sub-items.
-            String[] li = new String[14] { (lstBatch.Items.Count + 1).ToString(), nm_cBatchTranItem.ProcessType, nm_cBatchTranItem.DepartId, nm_cBatchTranItem.PLUId, nm_cBatchTranItem.NONTAXId, nm_cBatchTranItem.CollId, nm_cBatchTranItem.Quantity, nm_cBatchTranItem.UnitPrice, nm_cBatchTranItem.Barcode, nm_cBatchTranItem.Rate, nm_cBatchTranItem.ItemName, nm_cBatchTranItem.Amount, nm_cBatchTranItem.TranId, nm_cBatchTranItem.FreeText };
+            String[] li = new String[14] { (lstBatch.Items.Count + 1).ToString(), batchTranItem.ProcessType, batchTranItem.DepartId, batchTranItem.PLUId, batchTranItem.NONTAXId, batchTranItem.CollId, batchTranItem.Quantity, batchTranItem.UnitPrice, batchTranItem.Barcode, batchTranItem.Rate, batchTranItem.ItemName, batchTranItem.Amount, batchTranItem.TranId, batchTranItem.FreeText };
 
             lstBatch.Items.Add(new ListViewItem(li));
 
@@ -468,11 +468,11 @@ namespace PCPOSECR_TOOL
                 strBatchTranItem += (lstBatch.Items[nCnt].SubItems[9].Text);
                 strBatchTranItem += ("\n");
                 strBatchTranItem += ("ItemName:");
-                var utf8_gbatch = new UTF8Encoding();
+                var utf8_converter = new UTF8Encoding();
                 // The item name goes out as UTF-8 hex, the same as in the receipt path, so both
                 // commands carry identical item records.
-                var item_nm_gbatch = utf8_gbatch.GetBytes(lstBatch.Items[nCnt].SubItems[10].Text);
-                strBatchTranItem += (PCPOSOKC.Utils.ByteArrayToHexString(item_nm_gbatch, item_nm_gbatch.Length));
+                var item_name_bytes = utf8_converter.GetBytes(lstBatch.Items[nCnt].SubItems[10].Text);
+                strBatchTranItem += (PCPOSOKC.Utils.ByteArrayToHexString(item_name_bytes, item_name_bytes.Length));
                 strBatchTranItem += ("\n");
                 strBatchTranItem += ("Amount:");
                 strBatchTranItem += (lstBatch.Items[nCnt].SubItems[11].Text);
@@ -498,17 +498,17 @@ namespace PCPOSECR_TOOL
                 strBatchTranItem += ("\n");
             }
 
-            DoBatchTranReqParams u8ReqDataFmt = new DoBatchTranReqParams();
-            BatchTranRspParams u8RspDataFmt = new BatchTranRspParams();
-            u8ReqDataFmt.BatchItemCnt = nItemNum;
-            u8ReqDataFmt.strBatchTranItems = strBatchTranItem;
-            paygo.quadanex_DoBatchTran_ToDevice(u8ReqDataFmt, ref u8RspDataFmt);
+            DoBatchTranReqParams Req = new DoBatchTranReqParams();
+            BatchTranRspParams Rsp = new BatchTranRspParams();
+            Req.BatchItemCnt = nItemNum;
+            Req.strBatchTranItems = strBatchTranItem;
+            paygo.quadanex_DoBatchTran_ToDevice(Req, ref Rsp);
             DisplayCommandName(rtbDisplay, paygo.TranPrms.rspMem.ResponsedTag);
-            DisplayRespCode(rtbDisplay, "InternalErrNum", u8RspDataFmt.InternalErrNum);
-            DisplayMember(rtbDisplay, "DocumentStatus", u8RspDataFmt.TranStatus);
-            DisplayMember(rtbDisplay, "ZNum", u8RspDataFmt.ZNum);
-            DisplayMember(rtbDisplay, "ReceiptNum", u8RspDataFmt.ReceiptNum);
-            DisplayMember(rtbDisplay, "SoldItems", u8RspDataFmt.SoldItems);
+            DisplayRespCode(rtbDisplay, "InternalErrNum", Rsp.InternalErrNum);
+            DisplayMember(rtbDisplay, "DocumentStatus", Rsp.TranStatus);
+            DisplayMember(rtbDisplay, "ZNum", Rsp.ZNum);
+            DisplayMember(rtbDisplay, "ReceiptNum", Rsp.ReceiptNum);
+            DisplayMember(rtbDisplay, "SoldItems", Rsp.SoldItems);
 
         }
 
@@ -531,26 +531,26 @@ namespace PCPOSECR_TOOL
         {
 
 
-            GetMealAppListRspParams u8RspDataFmt = new GetMealAppListRspParams();
+            GetMealAppListRspParams Rsp = new GetMealAppListRspParams();
 
-            paygo.quadanex_GetMealAppList_ToDevice(ref u8RspDataFmt);
+            paygo.quadanex_GetMealAppList_ToDevice(ref Rsp);
 
             //GetMealAppList
             DisplayCommandName(rtbDisplay, paygo.TranPrms.rspMem.ResponsedTag);
-            DisplayRespCode(rtbDisplay, "InternalErrNum", u8RspDataFmt.InternalErrNum);
-            DisplayMember(rtbDisplay, "DocumentStatus", u8RspDataFmt.TranStatus);
-            DisplayMember(rtbDisplay, "MealAppList", u8RspDataFmt.MealAppList);
+            DisplayRespCode(rtbDisplay, "InternalErrNum", Rsp.InternalErrNum);
+            DisplayMember(rtbDisplay, "DocumentStatus", Rsp.TranStatus);
+            DisplayMember(rtbDisplay, "MealAppList", Rsp.MealAppList);
 
             // The payment-type combo is rebuilt only when the device reports error number 0.
-            if ((u8RspDataFmt.InternalErrNum != null) && (u8RspDataFmt.InternalErrNum != ""))
+            if ((Rsp.InternalErrNum != null) && (Rsp.InternalErrNum != ""))
             {
                 // A non-numeric error number throws an exception here.
-                if (Convert.ToInt32(u8RspDataFmt.InternalErrNum) == 0)
+                if (Convert.ToInt32(Rsp.InternalErrNum) == 0)
                 {
-                    if ((u8RspDataFmt.MealAppList != null)
-                        && (u8RspDataFmt.MealAppList != ""))
-                        rtbDisplay.AppendText(u8RspDataFmt.MealAppList);
-                    string strT = u8RspDataFmt.MealAppList ?? "";
+                    if ((Rsp.MealAppList != null)
+                        && (Rsp.MealAppList != ""))
+                        rtbDisplay.AppendText(Rsp.MealAppList);
+                    string strT = Rsp.MealAppList ?? "";
                     // The list is split on "\n". Entry 0 is skipped, and the remaining non-empty
                     // entries are numbered from 08 upward, after the seven fixed types.
                     string[] Separators = System.Text.RegularExpressions.Regex.Split(strT, "\n", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
@@ -589,29 +589,29 @@ namespace PCPOSECR_TOOL
         {
 
 
-            DrawerReqParams u8ReqDataFmt = new DrawerReqParams();
-            DrawerRspParams u8RspDataFmt = new DrawerRspParams();
+            DrawerReqParams Req = new DrawerReqParams();
+            DrawerRspParams Rsp = new DrawerRspParams();
 
-            u8ReqDataFmt.freeTextReqPrms = new FreeTextReqParams();
+            Req.freeTextReqPrms = new FreeTextReqParams();
 
-            u8ReqDataFmt.Amount = txtDrawerAmount.Text;
+            Req.Amount = txtDrawerAmount.Text;
 
             // "01" records a deposit into the drawer. The take handler sends "02" with otherwise
             // identical fields.
-            u8ReqDataFmt.DrawerStatus = "01";
+            Req.DrawerStatus = "01";
 
-            u8ReqDataFmt.freeTextReqPrms.FreeText_Format = cmbDrawer_Format.Text;
-            u8ReqDataFmt.freeTextReqPrms.FreeText_Duzen = cmbDrawer_Duzen.Text;
-            u8ReqDataFmt.freeTextReqPrms.FreeText_Msg = txtDrawerData.Text;
+            Req.freeTextReqPrms.FreeText_Format = cmbDrawer_Format.Text;
+            Req.freeTextReqPrms.FreeText_Duzen = cmbDrawer_Duzen.Text;
+            Req.freeTextReqPrms.FreeText_Msg = txtDrawerData.Text;
 
-            paygo.quadanex_Drawer_ToDevice(u8ReqDataFmt, ref u8RspDataFmt);
+            paygo.quadanex_Drawer_ToDevice(Req, ref Rsp);
 
             DisplayCommandName(rtbDisplay, paygo.TranPrms.rspMem.ResponsedTag);
 
 
-            DisplayRespCode(rtbDisplay, "InternalErrNum", u8RspDataFmt.InternalErrNum);
-            DisplayMember(rtbDisplay, "DocumentStatus", u8RspDataFmt.TranStatus);
-            DisplayMember(rtbDisplay, "DrawerTotalAmount", u8RspDataFmt.DrawerTotalAmount);
+            DisplayRespCode(rtbDisplay, "InternalErrNum", Rsp.InternalErrNum);
+            DisplayMember(rtbDisplay, "DocumentStatus", Rsp.TranStatus);
+            DisplayMember(rtbDisplay, "DrawerTotalAmount", Rsp.DrawerTotalAmount);
 
 
         }
@@ -619,27 +619,27 @@ namespace PCPOSECR_TOOL
         {
 
 
-            DrawerReqParams u8ReqDataFmt = new DrawerReqParams();
-            DrawerRspParams u8RspDataFmt = new DrawerRspParams();
+            DrawerReqParams Req = new DrawerReqParams();
+            DrawerRspParams Rsp = new DrawerRspParams();
 
-            u8ReqDataFmt.freeTextReqPrms = new FreeTextReqParams();
-            u8ReqDataFmt.Amount = txtDrawerAmount.Text;
+            Req.freeTextReqPrms = new FreeTextReqParams();
+            Req.Amount = txtDrawerAmount.Text;
 
             // "02" records a withdrawal from the drawer. The save handler uses "01".
-            u8ReqDataFmt.DrawerStatus = "02";
+            Req.DrawerStatus = "02";
 
-            u8ReqDataFmt.freeTextReqPrms.FreeText_Format = cmbDrawer_Format.Text;
-            u8ReqDataFmt.freeTextReqPrms.FreeText_Duzen = cmbDrawer_Duzen.Text;
-            u8ReqDataFmt.freeTextReqPrms.FreeText_Msg = txtDrawerData.Text;
+            Req.freeTextReqPrms.FreeText_Format = cmbDrawer_Format.Text;
+            Req.freeTextReqPrms.FreeText_Duzen = cmbDrawer_Duzen.Text;
+            Req.freeTextReqPrms.FreeText_Msg = txtDrawerData.Text;
 
-            paygo.quadanex_Drawer_ToDevice(u8ReqDataFmt, ref u8RspDataFmt);
+            paygo.quadanex_Drawer_ToDevice(Req, ref Rsp);
 
             DisplayCommandName(rtbDisplay, paygo.TranPrms.rspMem.ResponsedTag);
 
 
-            DisplayRespCode(rtbDisplay, "InternalErrNum", u8RspDataFmt.InternalErrNum);
-            DisplayMember(rtbDisplay, "DocumentStatus", u8RspDataFmt.TranStatus);
-            DisplayMember(rtbDisplay, "DrawerTotalAmount", u8RspDataFmt.DrawerTotalAmount);
+            DisplayRespCode(rtbDisplay, "InternalErrNum", Rsp.InternalErrNum);
+            DisplayMember(rtbDisplay, "DocumentStatus", Rsp.TranStatus);
+            DisplayMember(rtbDisplay, "DrawerTotalAmount", Rsp.DrawerTotalAmount);
 
 
         }
@@ -788,28 +788,28 @@ namespace PCPOSECR_TOOL
         }
         private void BtnFreePrintAddBatch_Click(object sender, EventArgs e)
         {
-            BatchTranItem nm_cBatchTranItem = new BatchTranItem();
+            BatchTranItem batchTranItem = new BatchTranItem();
 
-            nm_cBatchTranItem.Quantity = null;
-            nm_cBatchTranItem.UnitPrice = null;
-            nm_cBatchTranItem.Barcode = null;
-            nm_cBatchTranItem.Rate = null;
-            nm_cBatchTranItem.ItemName = null;
-            nm_cBatchTranItem.Amount = null;
-            nm_cBatchTranItem.TranId = null;
-            nm_cBatchTranItem.FreeText = null;
+            batchTranItem.Quantity = null;
+            batchTranItem.UnitPrice = null;
+            batchTranItem.Barcode = null;
+            batchTranItem.Rate = null;
+            batchTranItem.ItemName = null;
+            batchTranItem.Amount = null;
+            batchTranItem.TranId = null;
+            batchTranItem.FreeText = null;
 
-            nm_cBatchTranItem.ProcessType = "A1";
+            batchTranItem.ProcessType = "A1";
 
 
             // This builds the same free-text layout as a batch free-text line: format code, layout
             // code, two-digit hex length, then the message bytes in hex.
-            nm_cBatchTranItem.FreeText = cmbFreePrint_Format.Text.Substring(0, 2) + cmbFreePrint_Duzen.Text.Substring(0, 2) + String.Format("{0:x2}", Encoding.UTF8.GetByteCount(txtFreePrintMsg.Text));
+            batchTranItem.FreeText = cmbFreePrint_Format.Text.Substring(0, 2) + cmbFreePrint_Duzen.Text.Substring(0, 2) + String.Format("{0:x2}", Encoding.UTF8.GetByteCount(txtFreePrintMsg.Text));
             if (txtFreePrintMsg.Text.Length > 0)
             {
-                var utf8_gbatch = new UTF8Encoding();
-                var item_text_gbatch = utf8_gbatch.GetBytes(txtFreePrintMsg.Text);
-                nm_cBatchTranItem.FreeText += (PCPOSOKC.Utils.ByteArrayToHexString(item_text_gbatch, item_text_gbatch.Length));
+                var utf8_converter = new UTF8Encoding();
+                var free_text_bytes = utf8_converter.GetBytes(txtFreePrintMsg.Text);
+                batchTranItem.FreeText += (PCPOSOKC.Utils.ByteArrayToHexString(free_text_bytes, free_text_bytes.Length));
             }
             // The free-text list also holds at most 100 rows. Extra entries are dropped silently.
             if (lstFreeTextBatch.Items.Count + 1 > 100)
@@ -819,7 +819,7 @@ namespace PCPOSECR_TOOL
 
             // Only three columns exist here: number, process type and free text. The builder reads
             // SubItems[2] as the free text.
-            String[] li = new String[3] { (lstFreeTextBatch.Items.Count + 1).ToString(), nm_cBatchTranItem.ProcessType, nm_cBatchTranItem.FreeText };
+            String[] li = new String[3] { (lstFreeTextBatch.Items.Count + 1).ToString(), batchTranItem.ProcessType, batchTranItem.FreeText };
             lstFreeTextBatch.Items.Add(new ListViewItem(li));
 
         }
@@ -829,7 +829,7 @@ namespace PCPOSECR_TOOL
         private void BtnFreePrintDoBatchTran_Click(object sender, EventArgs e)
         {
             string strBatchTranItem = "";
-            BatchTranItem[] u8batchTranItems = new BatchTranItem[100];
+            BatchTranItem[] batchTranItems = new BatchTranItem[100];
 
             // An empty list returns without a message and sends nothing.
             if (lstFreeTextBatch.Items.Count < 1)
@@ -851,37 +851,37 @@ namespace PCPOSECR_TOOL
                 strBatchTranItem += (lstFreeTextBatch.Items[nCnt].SubItems[1].Text);
                 strBatchTranItem += ("\n");
                 strBatchTranItem += ("DepId:");
-                strBatchTranItem += (u8batchTranItems[nCnt].DepartId ?? "");
+                strBatchTranItem += (batchTranItems[nCnt].DepartId ?? "");
                 strBatchTranItem += ("\n");
                 strBatchTranItem += ("PLUId:");
-                strBatchTranItem += (u8batchTranItems[nCnt].PLUId ?? "");
+                strBatchTranItem += (batchTranItems[nCnt].PLUId ?? "");
                 strBatchTranItem += ("\n");
                 strBatchTranItem += ("NONTAXId:");
-                strBatchTranItem += (u8batchTranItems[nCnt].NONTAXId ?? "");
+                strBatchTranItem += (batchTranItems[nCnt].NONTAXId ?? "");
                 strBatchTranItem += ("\n");
                 strBatchTranItem += ("CollId:");
-                strBatchTranItem += (u8batchTranItems[nCnt].CollId ?? "");
+                strBatchTranItem += (batchTranItems[nCnt].CollId ?? "");
                 strBatchTranItem += ("\n");
                 strBatchTranItem += ("Quantity:");
-                strBatchTranItem += (u8batchTranItems[nCnt].Quantity ?? "");
+                strBatchTranItem += (batchTranItems[nCnt].Quantity ?? "");
                 strBatchTranItem += ("\n");
                 strBatchTranItem += ("UnitPrice:");
-                strBatchTranItem += (u8batchTranItems[nCnt].UnitPrice ?? "");
+                strBatchTranItem += (batchTranItems[nCnt].UnitPrice ?? "");
                 strBatchTranItem += ("\n");
                 strBatchTranItem += ("Barcode:");
-                strBatchTranItem += (u8batchTranItems[nCnt].Barcode ?? "");
+                strBatchTranItem += (batchTranItems[nCnt].Barcode ?? "");
                 strBatchTranItem += ("\n");
                 strBatchTranItem += ("Rate:");
-                strBatchTranItem += (u8batchTranItems[nCnt].Rate ?? "");
+                strBatchTranItem += (batchTranItems[nCnt].Rate ?? "");
                 strBatchTranItem += ("\n");
                 strBatchTranItem += ("ItemName:");
-                strBatchTranItem += (u8batchTranItems[nCnt].ItemName ?? "");
+                strBatchTranItem += (batchTranItems[nCnt].ItemName ?? "");
                 strBatchTranItem += ("\n");
                 strBatchTranItem += ("Amount:");
-                strBatchTranItem += (u8batchTranItems[nCnt].Amount ?? "");
+                strBatchTranItem += (batchTranItems[nCnt].Amount ?? "");
                 strBatchTranItem += ("\n");
                 strBatchTranItem += ("TranId:");
-                strBatchTranItem += (u8batchTranItems[nCnt].TranId ?? "");
+                strBatchTranItem += (batchTranItems[nCnt].TranId ?? "");
                 strBatchTranItem += ("\n");
                 strBatchTranItem += ("FreeText:");
                 if (lstFreeTextBatch.Items[nCnt].SubItems[2].Text.Length > 0)
@@ -898,21 +898,21 @@ namespace PCPOSECR_TOOL
                 strBatchTranItem += ("\n");
                 strBatchTranItem += ("\n");
             }
-            DoBatchTranReqParams u8ReqDataFmt = new DoBatchTranReqParams();
-            BatchTranRspParams u8RspDataFmt = new BatchTranRspParams();
+            DoBatchTranReqParams Req = new DoBatchTranReqParams();
+            BatchTranRspParams Rsp = new BatchTranRspParams();
 
-            u8ReqDataFmt.BatchItemCnt = nItemNum;
-            u8ReqDataFmt.strBatchTranItems = strBatchTranItem;
-            paygo.quadanex_FreePrintDoBatchTran_ToDevice(u8ReqDataFmt, ref u8RspDataFmt);
+            Req.BatchItemCnt = nItemNum;
+            Req.strBatchTranItems = strBatchTranItem;
+            paygo.quadanex_FreePrintDoBatchTran_ToDevice(Req, ref Rsp);
 
 
 
             DisplayCommandName(rtbDisplay, paygo.TranPrms.rspMem.ResponsedTag);
-            DisplayRespCode(rtbDisplay, "InternalErrNum", u8RspDataFmt.InternalErrNum);
-            DisplayMember(rtbDisplay, "DocumentStatus", u8RspDataFmt.TranStatus);
-            DisplayMember(rtbDisplay, "ZNum", u8RspDataFmt.ZNum);
-            DisplayMember(rtbDisplay, "ReceiptNum", u8RspDataFmt.ReceiptNum);
-            DisplayMember(rtbDisplay, "SoldItems", u8RspDataFmt.SoldItems);
+            DisplayRespCode(rtbDisplay, "InternalErrNum", Rsp.InternalErrNum);
+            DisplayMember(rtbDisplay, "DocumentStatus", Rsp.TranStatus);
+            DisplayMember(rtbDisplay, "ZNum", Rsp.ZNum);
+            DisplayMember(rtbDisplay, "ReceiptNum", Rsp.ReceiptNum);
+            DisplayMember(rtbDisplay, "SoldItems", Rsp.SoldItems);
 
         }
 
@@ -937,27 +937,27 @@ namespace PCPOSECR_TOOL
 
         private void ButtonNonTaxItem_Click(object sender, EventArgs e)
         {
-            NonTaxItemReqParams u8ReqDataFmt = new NonTaxItemReqParams();
-            CommonRspParams u8RspDataFmt = new CommonRspParams();
+            NonTaxItemReqParams Req = new NonTaxItemReqParams();
+            CommonRspParams Rsp = new CommonRspParams();
 
-            u8ReqDataFmt.Amount = txtNonTaxItem_Amount.Text;
-            u8ReqDataFmt.NonTaxId = TxtNonTaxId.Text;
-            u8ReqDataFmt.ItemName = TxtNonTaxItemName.Text;
+            Req.Amount = txtNonTaxItem_Amount.Text;
+            Req.NonTaxId = TxtNonTaxId.Text;
+            Req.ItemName = TxtNonTaxItemName.Text;
 
 
             ComboboxItem item;
             // This throws if nothing is selected in the combo.
             item = (ComboboxItem)cmbNonTaxItemTckn.Items[cmbNonTaxItemTckn.SelectedIndex];
-            u8ReqDataFmt.Tckn_value = item.Value;
+            Req.Tckn_value = item.Value;
 
 
 
-            paygo.quadanex_NonTaxItem_ToDevice(u8ReqDataFmt, ref u8RspDataFmt);
+            paygo.quadanex_NonTaxItem_ToDevice(Req, ref Rsp);
 
             DisplayCommandName(rtbDisplay, paygo.TranPrms.rspMem.ResponsedTag);
 
-            DisplayRespCode(rtbDisplay, "InternalErrNum", u8RspDataFmt.InternalErrNum);
-            DisplayMember(rtbDisplay, "DocumentStatus", u8RspDataFmt.TranStatus);
+            DisplayRespCode(rtbDisplay, "InternalErrNum", Rsp.InternalErrNum);
+            DisplayMember(rtbDisplay, "DocumentStatus", Rsp.TranStatus);
         }
 
         //Set Exchange
@@ -965,19 +965,19 @@ namespace PCPOSECR_TOOL
         {
 
 
-            SetExchangeReqParams u8ReqDataFmt = new SetExchangeReqParams();
-            CommonRspParams u8RspDataFmt = new CommonRspParams();
+            SetExchangeReqParams Req = new SetExchangeReqParams();
+            CommonRspParams Rsp = new CommonRspParams();
 
-            u8ReqDataFmt.CurrencyName = txtSetExchangeCurrencyName.Text;
-            u8ReqDataFmt.ExcRate = txtSetExchangeExcRate.Text;
-            u8ReqDataFmt.CurrencyIndex = cmbSetExchangeCurrencyIndex.Text;
+            Req.CurrencyName = txtSetExchangeCurrencyName.Text;
+            Req.ExcRate = txtSetExchangeExcRate.Text;
+            Req.CurrencyIndex = cmbSetExchangeCurrencyIndex.Text;
 
-            paygo.quadanex_SetExchange_ToDevice(u8ReqDataFmt, ref u8RspDataFmt);
+            paygo.quadanex_SetExchange_ToDevice(Req, ref Rsp);
 
             DisplayCommandName(rtbDisplay, paygo.TranPrms.rspMem.ResponsedTag);
 
-            DisplayRespCode(rtbDisplay, "InternalErrNum", u8RspDataFmt.InternalErrNum);
-            DisplayMember(rtbDisplay, "DocumentStatus", u8RspDataFmt.TranStatus);
+            DisplayRespCode(rtbDisplay, "InternalErrNum", Rsp.InternalErrNum);
+            DisplayMember(rtbDisplay, "DocumentStatus", Rsp.TranStatus);
         }
         private void TxtSetExchangeExcRate_KeyPress(object sender, KeyPressEventArgs e) { if (!Char.IsDigit(e.KeyChar) && !Char.IsControl(e.KeyChar)) e.Handled = true; }
 

@@ -5,14 +5,14 @@ namespace PCPOSECR_TOOL
 {
     partial class Form1
     {
-        private void RestoreFromTray(object s, EventArgs e2)
+        private void RestoreFromTray(object sender, EventArgs e)
         {
             Show();
             WindowState = FormWindowState.Normal;
             ShowInTaskbar = true;
         }
 
-        private void HideWhenMinimized(object s, EventArgs e2)
+        private void HideWhenMinimized(object sender, EventArgs e)
         {
             if (WindowState == FormWindowState.Minimized)
             {
