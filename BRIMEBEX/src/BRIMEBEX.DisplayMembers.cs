@@ -88,7 +88,7 @@ namespace BRIMEBEX
                 // pairing reply never clears an open receipt.
                 if (dStatus > 0)
                 {
-                    g_nDocumentStatus = (int)(dStatus);
+                    g_nDocumentStatus = dStatus;
                 }
             }
 

@@ -83,8 +83,6 @@ namespace PCPOSECR_TOOL
 
             DisplayRespCode(rtbDisplay, "InternalErrNum", Member.InternalErrNum);
             DisplayMember(rtbDisplay, "DocumentStatus", Member.TranStatus);
-            // Reads the library's return status for the last call; it is not displayed.
-            var _res = paygo.ReturnStatus;
         }
 
         /// <summary>

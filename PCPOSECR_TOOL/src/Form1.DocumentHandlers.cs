@@ -154,17 +154,6 @@ namespace PCPOSECR_TOOL
             DisplayMember(rtbDisplay, "PaymentName", Rsp.PaymentName);
             //DoTran --> DoBatchTran
             DisplayMember(rtbDisplay, "SoldItems", Rsp.SoldItems);
-
-            string T0 = paygo.ReturnStatus;
-            int j;
-            // A numeric ReturnStatus returns early. Since this is the last statement, both paths
-            // end the method the same way.
-            bool result = Int32.TryParse(T0, out j);
-            if (result == true)
-            {
-                return;
-            }
-
         }
 
         /// <summary>

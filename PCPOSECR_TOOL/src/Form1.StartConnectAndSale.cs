@@ -757,8 +757,7 @@ namespace PCPOSECR_TOOL
                 string successMessage = (paymentType == "00") ? "Ürünler eklendi, ödeme cihazdan yapılacak" : 
                                       isMultipleItems ? "Çoklu satış tamamlandı" : "Tek ürün satış tamamlandı";
                 
-                string apiResult = $"{{\"success\":true,\"message\":\"{successMessage}\",\"itemCount\":{items.Count},\"totalAmount\":{totalAmount},\"paymentType\":\"{paymentType}\",\"statusCode\":\"{paygo.ReturnStatus}\"}}";
-                return apiResult;
+                return $"{{\"success\":true,\"message\":\"{successMessage}\",\"itemCount\":{items.Count},\"totalAmount\":{totalAmount},\"paymentType\":\"{paymentType}\",\"statusCode\":\"{paygo.ReturnStatus}\"}}";
             }
             catch (Exception ex)
             {
@@ -826,13 +825,11 @@ namespace PCPOSECR_TOOL
                     BtnDoTransaction_Click(null, null);
                 });
 
-                string result = "{\"success\":true,\"message\":\"Detaylı test tamamlandı\"}";
-                return result;
+                return "{\"success\":true,\"message\":\"Detaylı test tamamlandı\"}";
             }
             catch (Exception ex)
             {
-                string result = "{\"success\":false,\"message\":\"" + ex.Message + "\"}";
-                return result;
+                return "{\"success\":false,\"message\":\"" + ex.Message + "\"}";
             }
         }
 
@@ -847,13 +844,11 @@ namespace PCPOSECR_TOOL
                     TsZDaily_Click(null, null);
                 });
 
-                string result = "{\"success\":true,\"message\":\"Z Raporu yazdırıldı\"}";
-                return result;
+                return "{\"success\":true,\"message\":\"Z Raporu yazdırıldı\"}";
             }
             catch (Exception ex)
             {
-                string result = "{\"success\":false,\"message\":\"" + ex.Message + "\"}";
-                return result;
+                return "{\"success\":false,\"message\":\"" + ex.Message + "\"}";
             }
         }
 
@@ -868,13 +863,11 @@ namespace PCPOSECR_TOOL
                     TsXDaily_Click(null, null);
                 });
 
-                string result = "{\"success\":true,\"message\":\"X Raporu yazdırıldı\"}";
-                return result;
+                return "{\"success\":true,\"message\":\"X Raporu yazdırıldı\"}";
             }
             catch (Exception ex)
             {
-                string result = "{\"success\":false,\"message\":\"" + ex.Message + "\"}";
-                return result;
+                return "{\"success\":false,\"message\":\"" + ex.Message + "\"}";
             }
         }
     }
