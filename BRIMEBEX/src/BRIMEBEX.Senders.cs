@@ -105,44 +105,44 @@ namespace BRIMEBEX
             {
                 // Z numbers are padded to four characters, and receipt and PLU numbers to six.
                 // Fields left empty are not sent.
-                TranPrms.reqMem.StartZNo = StartZNo.PadLeft(4, '0');
+                TranPrms.reqMem.StartZNo = StartZNo.PadLeft((int)FIELD_WIDTH.Z, '0');
             }
 
             //End Z Num : Byte : 4//
             if (EndZNo.Length > 0)
             {
-                TranPrms.reqMem.EndZNo = EndZNo.PadLeft(4, '0');
+                TranPrms.reqMem.EndZNo = EndZNo.PadLeft((int)FIELD_WIDTH.Z, '0');
             }
 
             //Start Receipt Num : Byte : 6//
             if (StartRNo.Length > 0)
             {
-                TranPrms.reqMem.StartRNo = StartRNo.PadLeft(6, '0');
+                TranPrms.reqMem.StartRNo = StartRNo.PadLeft((int)FIELD_WIDTH.R, '0');
             }
 
             //End Receipt Num : Byte : 6//
             if (EndRNo.Length > 0)
             {
-                TranPrms.reqMem.EndRNo = EndRNo.PadLeft(6, '0');
+                TranPrms.reqMem.EndRNo = EndRNo.PadLeft((int)FIELD_WIDTH.R, '0');
             }
 
             //Start PLU No: Byte: 6//
             if (StartPLUNo.Length > 0)
             {
-                TranPrms.reqMem.StartPLUNo = StartPLUNo.PadLeft(6, '0');
+                TranPrms.reqMem.StartPLUNo = StartPLUNo.PadLeft((int)FIELD_WIDTH.PLU, '0');
             }
 
             //End PLU No: Byte: 6//
             if (EndPLUNo.Length > 0)
             {
-                TranPrms.reqMem.EndPLUNo = EndPLUNo.PadLeft(6, '0');
+                TranPrms.reqMem.EndPLUNo = EndPLUNo.PadLeft((int)FIELD_WIDTH.PLU, '0');
             }
 			
 			// Runs after the optional PLU fields above. Convert.ToInt32 turns a null string into
 			// 0, so a blank start or end PLU No passes this check. A non-numeric PLU string throws
 			// FormatException here, after the request fields have already been filled. The limit
 			// applies to the padded value, so "100001" is rejected and "100000" is accepted.
-			if(Convert.ToInt32(TranPrms.reqMem.StartPLUNo) > 100000 || Convert.ToInt32(TranPrms.reqMem.EndPLUNo) > 100000)
+			if(Convert.ToInt32(TranPrms.reqMem.StartPLUNo) > (int)DATA_LEN.MAX_PLU_NUM || Convert.ToInt32(TranPrms.reqMem.EndPLUNo) > (int)DATA_LEN.MAX_PLU_NUM)
 			{
                 int ret = -10;
                 MessageBox.Show("PLU No can be greater than 100,000!");
@@ -943,7 +943,7 @@ namespace BRIMEBEX
             {
                 // The amount is left-padded to 12 characters. For example, "150" becomes
                 // "000000000150".
-                TranPrms.reqMem.Amount = Amount.PadLeft(12, '0');
+                TranPrms.reqMem.Amount = Amount.PadLeft((int)FIELD_WIDTH.AMOUNT, '0');
             }
 
             TranPrms.reqMem.DrawerStatus = DrawerStatus;

@@ -605,7 +605,7 @@ namespace BRIMEBEX
             {
                 // The rate carries two implied decimals, so 10000 means 100.00%. Values above that
                 // are rejected. Convert throws on non-numeric input.
-                if (Convert.ToInt32(Rate) > 10000)
+                if (Convert.ToInt32(Rate) > (int)DATA_LEN.MAX_DISCOUNT_RATE)
                 {
                     int ret = -15;
                     MessageBox.Show("MAK. DISCOUNT RATE SHOULD BE LESS THAN 100% (010000)!");
@@ -642,7 +642,7 @@ namespace BRIMEBEX
             if (TranPrms.reqMem.ProcessType == "A2" || TranPrms.reqMem.ProcessType == "A3" || TranPrms.reqMem.ProcessType == "AB")
             {
                 if (UnitPrice.Length > 0)
-                    TranPrms.reqMem.UnitPrice = UnitPrice.PadLeft(12, '0');
+                    TranPrms.reqMem.UnitPrice = UnitPrice.PadLeft((int)FIELD_WIDTH.AMOUNT, '0');
             }
             if (TranPrms.reqMem.ProcessType == "A9")
             {
@@ -868,8 +868,8 @@ namespace BRIMEBEX
             TranPrms.rtbTranResult = rtbDisplay;
             // Z number padded to four digits and receipt number to six, so "12" and "34" become
             // "0012" and "000034".
-            TranPrms.reqMem.ZNum = ZNum.PadLeft(4, '0');
-            TranPrms.reqMem.ReceiptNum = ReceiptNum.PadLeft(6, '0');
+            TranPrms.reqMem.ZNum = ZNum.PadLeft((int)FIELD_WIDTH.Z, '0');
+            TranPrms.reqMem.ReceiptNum = ReceiptNum.PadLeft((int)FIELD_WIDTH.R, '0');
             return RunWorkAsync();
         }
 
@@ -913,9 +913,9 @@ namespace BRIMEBEX
             }
             // Padded to six digits before range checking, so 100000 is the highest PLU number
             // accepted. Convert throws on non-numeric input.
-            TranPrms.reqMem.PLUNo = PLUNo.PadLeft(6, '0');
+            TranPrms.reqMem.PLUNo = PLUNo.PadLeft((int)FIELD_WIDTH.PLU, '0');
 
-            if (Convert.ToInt32(TranPrms.reqMem.PLUNo) > 100000)
+            if (Convert.ToInt32(TranPrms.reqMem.PLUNo) > (int)DATA_LEN.MAX_PLU_NUM)
             {
                 int ret = -11;
                 MessageBox.Show("PLU No can be greater than 100,000!");
@@ -1010,9 +1010,9 @@ namespace BRIMEBEX
 
             if (StartPLUNo.Length > 0 && EndPLUNo.Length > 0)
             {
-                TranPrms.reqMem.StartPLUNo = StartPLUNo.PadLeft(6, '0');
-                TranPrms.reqMem.EndPLUNo = EndPLUNo.PadLeft(6, '0');
-                if (Convert.ToInt32(TranPrms.reqMem.StartPLUNo) > 100000 || Convert.ToInt32(TranPrms.reqMem.EndPLUNo) > 100000)
+                TranPrms.reqMem.StartPLUNo = StartPLUNo.PadLeft((int)FIELD_WIDTH.PLU, '0');
+                TranPrms.reqMem.EndPLUNo = EndPLUNo.PadLeft((int)FIELD_WIDTH.PLU, '0');
+                if (Convert.ToInt32(TranPrms.reqMem.StartPLUNo) > (int)DATA_LEN.MAX_PLU_NUM || Convert.ToInt32(TranPrms.reqMem.EndPLUNo) > (int)DATA_LEN.MAX_PLU_NUM)
                 {
                     ret = -10;
                     MessageBox.Show("PLU No can be greater than 100,000!");

@@ -210,7 +210,7 @@ namespace PCPOSECR_TOOL
                     // 1. Payment amount'u hazırla (12 haneli, kuruş olmadan)
                     decimal amountDecimal = decimal.Parse(amount.Replace(',', '.'),
                         System.Globalization.CultureInfo.InvariantCulture);
-                    string paymentForSdk = ((int)(amountDecimal * 100)).ToString().PadLeft(12, '0');
+                    string paymentForSdk = ((int)(amountDecimal * 100)).ToString().PadLeft((int)PCPOSOKC.FIELD_WIDTH.AMOUNT, '0');
 
                     rtbDisplay.AppendText($"Payment yapılıyor: {amount} TL → {paymentForSdk}\n");
 

@@ -32,8 +32,8 @@ namespace PCPOSECR_TOOL
             }
             // At most 100 list rows are serialized, and BatchItemCnt carries that same capped
             // count. The add handlers already refuse a 101st row.
-            if (lstBatch.Items.Count > 100)
-                nItemNum = 100;
+            if (lstBatch.Items.Count > (int)DATA_LEN.MAX_BATCHITEM)
+                nItemNum = (int)DATA_LEN.MAX_BATCHITEM;
             else
                 nItemNum = lstBatch.Items.Count;
 
@@ -322,7 +322,7 @@ namespace PCPOSECR_TOOL
                 {
                     // Unit price is left-padded to 12 digits. For example, "150" becomes
                     // "000000000150".
-                    batchTranItem.UnitPrice = txtUnitPrice.Text.PadLeft(12, '0');
+                    batchTranItem.UnitPrice = txtUnitPrice.Text.PadLeft((int)FIELD_WIDTH.AMOUNT, '0');
                 }
 
 
@@ -363,7 +363,7 @@ namespace PCPOSECR_TOOL
                 if (txtDoTranAmount.Text.Length > 0)
                 {
                     // Amount is left-padded to 12 digits, the same as unit price.
-                    batchTranItem.Amount = txtDoTranAmount.Text.PadLeft(12, '0');
+                    batchTranItem.Amount = txtDoTranAmount.Text.PadLeft((int)FIELD_WIDTH.AMOUNT, '0');
                 }
 
 
@@ -385,7 +385,7 @@ namespace PCPOSECR_TOOL
             }
             // The list holds at most 100 rows. This check runs after the item is fully built, so
             // an overflowing entry is dropped without any message.
-            if (lstBatch.Items.Count + 1 > 100)
+            if (lstBatch.Items.Count + 1 > (int)DATA_LEN.MAX_BATCHITEM)
             {
                 return;
             }
@@ -417,8 +417,8 @@ namespace PCPOSECR_TOOL
             }
 
             // The cap at 100 matches the limit enforced when rows are added.
-            if (lstBatch.Items.Count > 100)
-                nItemNum = 100;
+            if (lstBatch.Items.Count > (int)DATA_LEN.MAX_BATCHITEM)
+                nItemNum = (int)DATA_LEN.MAX_BATCHITEM;
             else
                 nItemNum = lstBatch.Items.Count;
 
@@ -801,7 +801,7 @@ namespace PCPOSECR_TOOL
                 batchTranItem.FreeText += (PCPOSOKC.Utils.ByteArrayToHexString(free_text_bytes, free_text_bytes.Length));
             }
             // The free-text list also holds at most 100 rows. Extra entries are dropped silently.
-            if (lstFreeTextBatch.Items.Count + 1 > 100)
+            if (lstFreeTextBatch.Items.Count + 1 > (int)DATA_LEN.MAX_BATCHITEM)
             {
                 return;
             }
@@ -818,7 +818,7 @@ namespace PCPOSECR_TOOL
         private void BtnFreePrintDoBatchTran_Click(object sender, EventArgs e)
         {
             string strBatchTranItem = "";
-            BatchTranItem[] batchTranItems = new BatchTranItem[100];
+            BatchTranItem[] batchTranItems = new BatchTranItem[(int)DATA_LEN.MAX_BATCHITEM];
 
             // An empty list returns without a message and sends nothing.
             if (lstFreeTextBatch.Items.Count < 1)
@@ -826,8 +826,8 @@ namespace PCPOSECR_TOOL
                 return;
             }
             int nItemNum = 0;
-            if (lstFreeTextBatch.Items.Count > 100)
-                nItemNum = 100;
+            if (lstFreeTextBatch.Items.Count > (int)DATA_LEN.MAX_BATCHITEM)
+                nItemNum = (int)DATA_LEN.MAX_BATCHITEM;
             else
                 nItemNum = lstFreeTextBatch.Items.Count;
 

@@ -595,7 +595,7 @@ namespace PCPOSECR_TOOL
                         strBatchTranItems += "NONTAXId:\n";  // Boş bırak
                         strBatchTranItems += "CollId:00\n";
                         strBatchTranItems += "Quantity:" + ((int)(quantity * 1000)).ToString().PadLeft(8, '0') + "\n";
-                        strBatchTranItems += "UnitPrice:" + ((int)(Math.Round(price * 100, MidpointRounding.AwayFromZero))).ToString().PadLeft(12, '0') + "\n";
+                        strBatchTranItems += "UnitPrice:" + ((int)(Math.Round(price * 100, MidpointRounding.AwayFromZero))).ToString().PadLeft((int)FIELD_WIDTH.AMOUNT, '0') + "\n";
                         strBatchTranItems += "Barcode:\n";  // Boş bırak
                         strBatchTranItems += "Rate:\n";  // Boş bırak
                         
@@ -683,7 +683,7 @@ namespace PCPOSECR_TOOL
                         // Ürün bilgilerini ayarla
                         txtDoTranItemName.Text = singleItem.Name;
                         txtDoTranQuantity.Text = ((int)(decimal.Parse(singleItem.Quantity.Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture) * 1000)).ToString().PadLeft(8, '0');
-                        txtUnitPrice.Text = ((int)(Math.Round(decimal.Parse(singleItem.Amount.Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture) * 100, MidpointRounding.AwayFromZero))).ToString().PadLeft(12, '0');
+                        txtUnitPrice.Text = ((int)(Math.Round(decimal.Parse(singleItem.Amount.Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture) * 100, MidpointRounding.AwayFromZero))).ToString().PadLeft((int)FIELD_WIDTH.AMOUNT, '0');
                         txtDoTranAmount.Text = "";
                         txtDoTranPLUId.Text = "";
                         txtDoTranNonTaxId.Text = "";
@@ -708,7 +708,7 @@ namespace PCPOSECR_TOOL
                 {
                     // Cash/Card payment - perform payment
                     this.Invoke((MethodInvoker)delegate {
-                        string amount = totalAmount.ToString().PadLeft(12, '0');
+                        string amount = totalAmount.ToString().PadLeft((int)FIELD_WIDTH.AMOUNT, '0');
                         rtbDisplay.AppendText($"3. Payment yapılıyor: {totalAmount} TL → {amount}\n");
                         
                         // Set Payment values
