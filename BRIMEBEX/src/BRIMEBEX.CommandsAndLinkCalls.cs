@@ -300,7 +300,7 @@ namespace BRIMEBEX
 
         /*--------------------------------------------------------------------------------------------------*/
 
-        public int quadanex_GetReceiptTotal_ToDevice(ref GetReceiptTotalRspParams getReceiptTotalRspRrms)
+        public int quadanex_GetReceiptTotal_ToDevice(ref GetReceiptTotalRspParams getReceiptTotalRspPrms)
         {
             // This only queries the receipt in progress. RemainAmount shows what is still unpaid
             // on it.
@@ -308,32 +308,32 @@ namespace BRIMEBEX
 
             if (TranPrms.rspMem.InternalErrNum != null && TranPrms.rspMem.InternalErrNum != "")
             {
-                getReceiptTotalRspRrms.InternalErrNum = TranPrms.rspMem.InternalErrNum;
+                getReceiptTotalRspPrms.InternalErrNum = TranPrms.rspMem.InternalErrNum;
             }
 
             if (TranPrms.rspMem.TranStatus != null && TranPrms.rspMem.TranStatus != "")
             {
-                getReceiptTotalRspRrms.TranStatus = TranPrms.rspMem.TranStatus;
+                getReceiptTotalRspPrms.TranStatus = TranPrms.rspMem.TranStatus;
             }
 
             if (TranPrms.rspMem.ReceiptNum != null && TranPrms.rspMem.ReceiptNum != "")
             {
-                getReceiptTotalRspRrms.ReceiptNum = TranPrms.rspMem.ReceiptNum;
+                getReceiptTotalRspPrms.ReceiptNum = TranPrms.rspMem.ReceiptNum;
             }
 
             if (TranPrms.rspMem.Amount != null && TranPrms.rspMem.Amount != "")
             {
-                getReceiptTotalRspRrms.Amount = TranPrms.rspMem.Amount;
+                getReceiptTotalRspPrms.Amount = TranPrms.rspMem.Amount;
             }
 
             if (TranPrms.rspMem.RemainAmount != null && TranPrms.rspMem.RemainAmount != "")
             {
-                getReceiptTotalRspRrms.RemainAmount = TranPrms.rspMem.RemainAmount;
+                getReceiptTotalRspPrms.RemainAmount = TranPrms.rspMem.RemainAmount;
             }
 
             if (TranPrms.rspMem.ReportSoftCopy != null && TranPrms.rspMem.ReportSoftCopy != "")
             {
-                getReceiptTotalRspRrms.ReportSoftCopy = Utils.StringToISO_8859_9Str(TranPrms.rspMem.ReportSoftCopy);
+                getReceiptTotalRspPrms.ReportSoftCopy = Utils.StringToISO_8859_9Str(TranPrms.rspMem.ReportSoftCopy);
             }
 
             return Ret;
