@@ -579,8 +579,7 @@ namespace PCPOSECR_TOOL
                     SaleItem item = new SaleItem();
 
                     // Name parse
-                    string[] parts = SplitJsonPairs(prod).ToArray();
-                    foreach (string part in parts)
+                    foreach (string part in SplitJsonPairs(prod))
                     {
                         if (part.Contains("name"))
                         {
